@@ -1,0 +1,273 @@
+using GarleRo.Commands;
+using GarleRo.DataService;
+using GarleRo.Entities;
+using GarleRo.ShoppingCart.Models;
+using GarleRo.Views.Forms;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using PCLStorage;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+namespace GarleRo.ViewModels.Forms
+{
+  [Xamarin.Forms.Internals.Preserve(AllMembers = true)]
+  public class LoginPageViewModel : LoginViewModel
+  {
+    private string password;
+    private bool remember;
+    private readonly IUserDataService userDataService;
+    private readonly HttpClient httpClient = new HttpClient();
+    public List<string> qrCode = new List<string>();
+    private ObservableCollection<Product> myMembers;
+
+    public LoginPageViewModel(IUserDataService userDataService)
+    {
+      this.userDataService = userDataService;
+      this.LoginCommand = new DelegateCommand(new Action<object>(this.LoginClicked));
+      this.SignUpCommand = new DelegateCommand(new Action<object>(this.SignUpClicked));
+      this.ForgotPasswordCommand = new DelegateCommand(new Action<object>(this.ForgotPasswordClicked));
+      this.SocialMediaLoginCommand = new DelegateCommand(new Action<object>(this.SocialLoggedIn));
+    }
+
+    public string Password
+    {
+      get => this.password;
+      set
+      {
+        if (this.password == value)
+          return;
+        this.password = value;
+        this.OnPropertyChanged(nameof (Password));
+      }
+    }
+
+    public bool Remember
+    {
+      get => this.remember;
+      set
+      {
+        if (this.remember == value)
+          return;
+        this.remember = value;
+        this.OnPropertyChanged(nameof (Remember));
+      }
+    }
+
+    public DelegateCommand LoginCommand { get; set; }
+
+    public DelegateCommand SignUpCommand { get; set; }
+
+    public DelegateCommand ForgotPasswordCommand { get; set; }
+
+    public DelegateCommand SocialMediaLoginCommand { get; set; }
+
+    private async void LoginClicked(object obj)
+    {
+      try
+      {
+        this.IsBusy = true;
+        if (!string.IsNullOrEmpty(this.Email) && !string.IsNullOrEmpty(this.Password) && !this.IsInvalidEmail)
+          await this.DoLoginAsync(this.Email, this.Password);
+        else if (string.IsNullOrEmpty(this.Email) && string.IsNullOrEmpty(this.password))
+          await Application.Current.MainPage.DisplayAlert("Alert", "Please enter your email and password", "OK");
+        else if (string.IsNullOrEmpty(this.Email))
+          await Application.Current.MainPage.DisplayAlert("Alert", "Please enter your email address", "OK");
+        else if (string.IsNullOrEmpty(this.password) && !this.IsInvalidEmail)
+          await Application.Current.MainPage.DisplayAlert("Alert", "Please enter your password", "OK");
+      }
+      catch (Exception ex)
+      {
+        await Application.Current.MainPage.DisplayAlert("Error", ex.Message, "OK");
+      }
+      finally
+      {
+        this.IsBusy = false;
+      }
+    }
+
+    private async void SignUpClicked(object obj) => await Application.Current.MainPage.Navigation.PushAsync((Page) new WebPage("https://member-signup.example/s/membership"));
+
+    private async void ForgotPasswordClicked(object obj) => await Application.Current.MainPage.Navigation.PushAsync((Page) new SimpleForgotPasswordPage());
+
+    private void SocialLoggedIn(object obj)
+    {
+    }
+
+    private async Task DoLoginAsync(string email, string password)
+    {
+      UserFF user = await LoginPageViewModel.GetUserAsync("https://backend.example/Zenrevan/Login?username=" + Uri.EscapeDataString(email) + "&password=" + Uri.EscapeDataString(password));
+      if (user.Id != -1)
+      {
+        NetworkAuthData networkAuthData = new NetworkAuthData();
+        networkAuthData.Logo = (string) null;
+        networkAuthData.Picture = (object) null;
+        networkAuthData.Foreground = (object) null;
+        networkAuthData.Background = (string) null;
+        networkAuthData.Name = (string) null;
+        networkAuthData.Id = (string) null;
+        App._userID = user.Id;
+        App.CurrentUserId = user.Id;
+        App.UserEmailId = user.Email;
+        App.UserName = user.FullName;
+        if (this.remember)
+          this.createParksData(email, password, user.Id.ToString(), user.FullName);
+        Application.Current.MainPage = (Page) new NavigationPage((Page) new Views.Home.MainHomePage());
+      }
+      else
+        await Application.Current.MainPage.DisplayAlert("Alert", "Email address and/or password combination is incorrect.", "OK");
+    }
+
+    private async void GetMyMembers()
+    {
+      List<Product> membersAsync = await this.GetMembersAsync();
+      if (membersAsync == null || membersAsync.Count <= 0)
+        return;
+      this.MyMembers = new ObservableCollection<Product>((IEnumerable<Product>) membersAsync);
+    }
+
+    public ObservableCollection<Product> MyMembers
+    {
+      get => this.myMembers;
+      set
+      {
+        if (this.myMembers == value)
+          return;
+        this.myMembers = value;
+        this.OnPropertyChanged(nameof (MyMembers));
+      }
+    }
+
+    public async Task<List<Product>> GetMembersAsync()
+    {
+      List<Product> Products = new List<Product>();
+      this.qrCode.Clear();
+      try
+      {
+        UriBuilder uriBuilder = new UriBuilder("https://backend.example/api/Member?user=" + App.CurrentUserId.ToString());
+        HttpResponseMessage memberResult = await this.httpClient.GetAsync(uriBuilder.ToString());
+        if (memberResult != null)
+        {
+          string Content = memberResult.Content.ReadAsStringAsync().Result;
+          if (Content != null)
+          {
+            List<ProductEntity> productEntityList = JsonConvert.DeserializeObject<List<ProductEntity>>(Content);
+            if (productEntityList != null)
+            {
+              Products = AutoMapper.Mapper.Map<List<ProductEntity>, List<Product>>(productEntityList);
+              Console.WriteLine("Member count is: " + Products.Count.ToString());
+              if (Products.Count > 0 && Products[0].PreviewImages[0].Image != null)
+                Console.WriteLine(Products[0].PreviewImages[0].Image.ToString());
+              for (int index = 0; index < Products.Count; ++index)
+              {
+                if (Products[index].PreviewImages[0].Image != null)
+                {
+                  string str = Products[index].PreviewImages[0].Image.ToString();
+                  int num = str.Length - 44;
+                  string code = str.Substring(44, num);
+                  this.qrCode.Add(code);
+                }
+                else
+                  this.qrCode.Add("zenrevan-profile.png");
+              }
+            }
+            App._myCode = string.Join<string>(",", (IEnumerable<string>) this.qrCode);
+          }
+        }
+      }
+      catch (HttpRequestException ex)
+      {
+        throw ex;
+      }
+      catch (Exception ex)
+      {
+        throw ex;
+      }
+      return Products;
+    }
+
+    private async void createParksData(
+      string email,
+      string password,
+      string id,
+      string fullname)
+    {
+      string filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zenrevan_email.txt");
+      if (!await LoginPageViewModel.IsFileExistAsync(filename))
+        File.WriteAllText(filename, email);
+      else
+        File.WriteAllText(filename, email);
+      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zenrevan_pwd.txt");
+      File.WriteAllText(filename, password);
+      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zenrevan_id.txt");
+      File.WriteAllText(filename, id);
+      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zenrevan_fullname.txt");
+      File.WriteAllText(filename, fullname);
+    }
+
+    public static async Task<bool> IsFileExistAsync(string fileName, IFolder rootFolder = null)
+    {
+      IFolder iFolder = rootFolder;
+      if (iFolder == null)
+        iFolder = FileSystem.Current.LocalStorage;
+      rootFolder = iFolder;
+      return await rootFolder.CheckExistsAsync(fileName) == ExistenceCheckResult.FileExists;
+    }
+
+    public static async Task<bool> IsFolderExistAsync(string folderName, IFolder rootFolder = null)
+    {
+      IFolder iFolder = rootFolder;
+      if (iFolder == null)
+        iFolder = FileSystem.Current.LocalStorage;
+      rootFolder = iFolder;
+      return await rootFolder.CheckExistsAsync(folderName) == ExistenceCheckResult.FolderExists;
+    }
+
+    private static HttpClient client = new HttpClient();
+
+    private static async Task<UserFF> GetUserAsync(string path)
+    {
+      UserFF user = new UserFF()
+      {
+        Id = -1,
+        FullName = "",
+        Email = "",
+        Phone = "",
+        Address1 = "",
+        Address2 = "",
+        City = "",
+        State = "",
+        Zipcode = "",
+        Username = "",
+        Password = ""
+      };
+      HttpResponseMessage response = await LoginPageViewModel.client.GetAsync(path);
+      if (response.IsSuccessStatusCode)
+      {
+        try
+        {
+          JObject x = JObject.Parse(await response.Content.ReadAsStringAsync());
+          user.Id = Convert.ToInt32((object) x["Records"][0]["id"]);
+          user.FullName = Convert.ToString((object) x["Records"][0]["full_name"]);
+          user.Email = Convert.ToString((object) x["Records"][0]["email"]);
+          user.Phone = Convert.ToString((object) x["Records"][0]["phont"]);
+          user.Address1 = Convert.ToString((object) x["Records"][0]["address_1"]);
+          user.Address2 = Convert.ToString((object) x["Records"][0]["address_2"]);
+          user.City = Convert.ToString((object) x["Records"][0]["city"]);
+          user.State = Convert.ToString((object) x["Records"][0]["state"]);
+          user.Zipcode = Convert.ToString((object) x["Records"][0]["zipcode"]);
+          user.Username = Convert.ToString((object) x["Records"][0]["username"]);
+          user.Password = Convert.ToString((object) x["Records"][0]["password"]);
+        }
+        catch (Exception)
+        {
+        }
+      }
+      return user;
+    }
+  }
+}

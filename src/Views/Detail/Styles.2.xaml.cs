@@ -1,0 +1,24 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace GarleRo.Views.Detail
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class Styles : ResourceDictionary
+    {
+        /// <summary>
+        /// Builds the visual tree for a control template: the ContentPresenter shows whatever
+        /// content the templated page supplies.
+        /// </summary>
+        private object LoadDataTemplate()
+        {
+            ContentPresenter contentPresenter = new ContentPresenter();
+            ScrollView scrollView = new ScrollView();
+            // The scroll bar stays hidden while vertical scrolling still works.
+            scrollView.VerticalScrollBarVisibility = ScrollBarVisibility.Never;
+            scrollView.Content = contentPresenter;
+
+            return scrollView;
+        }
+    }
+}

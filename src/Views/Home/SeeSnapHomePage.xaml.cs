@@ -1,0 +1,197 @@
+using GarleRo.Entities;
+using GarleRo.ShoppingCart.Models;
+using Newtonsoft.Json;
+using Plugin.SimpleAudioPlayer;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using ZXing;
+
+namespace GarleRo.Views.Home
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SeeSnapHomePage : ContentPage
+    {
+        private string outputTagsProperty;
+        public string OutputTagsProperty
+        {
+            get
+            {
+                return outputTagsProperty;    // getter
+            }
+            set
+            {
+                outputTagsProperty = value;    // setter
+                OnPropertyChanged("OutputTagsProperty");
+            }
+        }
+        ISimpleAudioPlayer _simpleAudioPlayer;
+        private readonly HttpClient httpClient = new HttpClient();
+        public List<string> qrCode = new List<string>();
+        private List<RotatorModel> imageCollection = new List<RotatorModel>();
+        ObservableCollection<Product> myMembers;
+
+        public SeeSnapHomePage()
+        {
+            InitializeComponent();
+            scanView.Options.DelayBetweenAnalyzingFrames = 5;
+            scanView.Options.DelayBetweenContinuousScans = 5;
+            _simpleAudioPlayer = CrossSimpleAudioPlayer.CreateSimpleAudioPlayer();
+            var soundFile = GetType().Assembly.GetManifestResourceStream("GarleRo.Sounds.beep.mp3");
+            _simpleAudioPlayer.Load(soundFile);
+
+            HeaderView.Title = "Season Pass";
+            if (App.CurrentUserId == 1 || App.CurrentUserId == 2 || App.CurrentUserId == 3 || App.CurrentUserId == 4)
+            {
+                Banner.IsVisible = false;
+                memberCode.IsVisible = false;
+                adminPhoto.IsVisible = true;
+                adminScanner.IsVisible = true;
+            }
+            else
+            {
+                Banner.IsVisible = true;
+                memberCode.IsVisible = true;
+                adminPhoto.IsVisible = false;
+                adminScanner.IsVisible = false;
+            }
+            GetMyMembers();
+        }
+
+        private async void GetMyMembers()
+        {
+            List<Product> myMember = new List<Product>(await GetMembersAsync());
+            if (myMember != null && myMember.Count > 0)
+            {
+                MyMembers = new ObservableCollection<Product>(myMember);
+            }
+        }
+
+        public ObservableCollection<Product> MyMembers
+        {
+            get
+            {
+                return myMembers;
+            }
+            set
+            {
+                if (myMembers == value)
+                    return;
+
+                myMembers = value;
+                OnPropertyChanged("MyMembers");
+            }
+        }
+
+        public async Task<List<Product>> GetMembersAsync()
+        {
+            List<Product> Products = new List<Product>();
+            qrCode.Clear();
+            try
+            {
+                var builder = new UriBuilder("https://members-api.example/api/Member?user=" + App.CurrentUserId.ToString());
+
+                var response = await httpClient.GetAsync(builder.ToString());
+                if (response != null)
+                {
+                    string json = response.Content.ReadAsStringAsync().Result;
+                    if (json != null)
+                    {
+                        var products = JsonConvert.DeserializeObject<List<ProductEntity>>(json);
+                        if (products != null)
+                        {
+                            Products = AutoMapper.Mapper.Map<List<ProductEntity>, List<Product>>(products);
+
+                            for (int i = 0; i < Products.Count; i++)
+                            {
+                                if (Products[i].PreviewImages[0].Image != null)
+                                {
+                                    string profilePic = Products[i].PreviewImages[0].Image.ToString();
+                                    string pic = profilePic.Substring(44, profilePic.Length - 44);
+                                    qrCode.Add(pic);
+                                }
+                                else
+                                {
+                                    qrCode.Add("splash-profile.png");
+                                }
+                            }
+                        }
+                        App._myCode = string.Join(",", qrCode);
+
+                        memberCode.Text = string.Join(",", qrCode);
+                    }
+                }
+            }
+            catch (HttpRequestException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            return Products;
+        }
+
+        private async void Home_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new MainHomePage());
+        }
+
+        public void scanView_OnScanResult(Result result)
+        {
+            ImageCollection.Clear();
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                _simpleAudioPlayer.Play();
+                string splitVisitCode = result.Text;
+                string[] splitQRCode = splitVisitCode.Split(',');
+                foreach (string code in splitQRCode)
+                {
+                    ImageCollection.Add(new RotatorModel("https://members-api.example/UserImages/" + code));
+                }
+                memberPhotos.ItemsSource = ImageCollection;
+            });
+        }
+
+        public class RotatorModel
+        {
+            public RotatorModel(string imageString)
+            {
+                this.Image = imageString;
+            }
+            string _image;
+            public string Image
+            {
+                get { return _image; }
+                set
+                {
+                    _image = value;
+                }
+            }
+        }
+
+        public List<RotatorModel> ImageCollection
+        {
+            get
+            {
+                return imageCollection;    // getter
+            }
+            set
+            {
+                imageCollection = value;    // setter
+            }
+        }
+
+        protected override void OnDisappearing()
+        {
+            scanView.IsScanning = false;
+            base.OnDisappearing();
+        }
+    }
+}
