@@ -1,6 +1,5 @@
 using GarleRo.Commands;
 using GarleRo.DataService;
-using GarleRo.Models;
 using GarleRo.Views.Forms;
 using PCLStorage;
 using System;
@@ -307,7 +306,7 @@ namespace GarleRo.ViewModels.Forms
         private static async Task UpdatePasswordAsync(string id, string pwd)
        {
             HttpClient client = new HttpClient();
-            client.BaseAddress = new Uri("https://backend.example/");
+            client.BaseAddress = new Uri(App.BaseUri);
 
             using HttpClient httpClient = new HttpClient();
             {

@@ -100,7 +100,7 @@ namespace GarleRo.ViewModels.Forms
 
     private async Task DoLoginAsync(string email, string password)
     {
-      UserFF user = await LoginPageViewModel.GetUserAsync("https://backend.example/Zenrevan/Login?username=" + Uri.EscapeDataString(email) + "&password=" + Uri.EscapeDataString(password));
+      UserFF user = await LoginPageViewModel.GetUserAsync(App.BaseUri + "Zenrevan/Login?username=" + Uri.EscapeDataString(email) + "&password=" + Uri.EscapeDataString(password));
       if (user.Id != -1)
       {
         NetworkAuthData networkAuthData = new NetworkAuthData();
@@ -148,7 +148,7 @@ namespace GarleRo.ViewModels.Forms
       this.qrCode.Clear();
       try
       {
-        UriBuilder uriBuilder = new UriBuilder("https://backend.example/api/Member?user=" + App.CurrentUserId.ToString());
+        UriBuilder uriBuilder = new UriBuilder(App.BaseUri + "api/Member?user=" + App.CurrentUserId.ToString());
         HttpResponseMessage memberResult = await this.httpClient.GetAsync(uriBuilder.ToString());
         if (memberResult != null)
         {
@@ -196,16 +196,16 @@ namespace GarleRo.ViewModels.Forms
       string id,
       string fullname)
     {
-      string filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zenrevan_email.txt");
+      string filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_email.txt");
       if (!await LoginPageViewModel.IsFileExistAsync(filename))
         File.WriteAllText(filename, email);
       else
         File.WriteAllText(filename, email);
-      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zenrevan_pwd.txt");
+      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_pwd.txt");
       File.WriteAllText(filename, password);
-      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zenrevan_id.txt");
+      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_id.txt");
       File.WriteAllText(filename, id);
-      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zenrevan_fullname.txt");
+      filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_fullname.txt");
       File.WriteAllText(filename, fullname);
     }
 
@@ -254,7 +254,7 @@ namespace GarleRo.ViewModels.Forms
           user.Id = Convert.ToInt32((object) x["Records"][0]["id"]);
           user.FullName = Convert.ToString((object) x["Records"][0]["full_name"]);
           user.Email = Convert.ToString((object) x["Records"][0]["email"]);
-          user.Phone = Convert.ToString((object) x["Records"][0]["phont"]);
+          user.Phone = Convert.ToString((object) x["Records"][0]["phone"]);
           user.Address1 = Convert.ToString((object) x["Records"][0]["address_1"]);
           user.Address2 = Convert.ToString((object) x["Records"][0]["address_2"]);
           user.City = Convert.ToString((object) x["Records"][0]["city"]);

@@ -31,6 +31,7 @@ namespace GarleRo.Views.Home {
         {
             InitializeComponent();
             BindingContext = new ViewModels.Home.HomePageMasterViewModel();
+            ListView = MenuList;
 
             
         }
@@ -85,7 +86,7 @@ namespace GarleRo.Views.Home {
             try
             {
                 UriBuilder uriBuilder = new UriBuilder(
-     $"https://members.example/api/Member?user=" + App.CurrentUserId.ToString());
+     App.BaseUri + "api/Member?user=" + App.CurrentUserId.ToString());
                 HttpResponseMessage response = await httpClient.GetAsync(uriBuilder.ToString());
 
 

@@ -1,5 +1,3 @@
-using Splash.Entities;
-using GarleRo.Essentials;
 using GarleRo.ViewModels;
 using GarleRo.Views.Forms;
 using Newtonsoft.Json.Linq;
@@ -16,6 +14,7 @@ namespace GarleRo.Views.Home
         public MainHomePage()
         {
             InitializeComponent();
+            MasterPage.ListView.ItemTapped += ListView_ItemTapped;
             // Fire-and-forget: the constructor cannot await, so the product list loads after the
             // page is shown and App._myProducts is unset until the request completes.
             getMyProducts();
@@ -108,7 +107,7 @@ namespace GarleRo.Views.Home
 
             // The array allocated above is replaced here; on a non-success status this holds eight
             // null entries, not an empty array.
-            ListOfProducts = await GetProductAsync($"https://tracker.example/Splash/GetTableJSON?table=" + table);
+            ListOfProducts = await GetProductAsync(App.BaseUri + "Splash/GetTableJSON?table=" + table);
 
             // The list is rebuilt from scratch on every call, dropping any earlier contents.
             App._myProducts = new System.Collections.Generic.List<ProductFF>();
@@ -173,7 +172,7 @@ namespace GarleRo.Views.Home
         {
             var ListOfProducts = new GPSModel[8];
 
-            ListOfProducts = await GetGPSAsync($"https://tracker.example/SQL/GetTableJSON?table=" + table);
+            ListOfProducts = await GetGPSAsync(App.BaseUri + "SQL/GetTableJSON?table=" + table);
 
             App._myGPSProducts = new System.Collections.Generic.List<GPSModel>();
 

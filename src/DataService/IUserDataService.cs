@@ -1,0 +1,6 @@
+namespace GarleRo.DataService
+{
+    public interface IUserDataService
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using Autofac;
+using GarleRo.DataService;
+
+namespace GarleRo.MockDataService
+{
+    /// <summary>The services the app resolves in mock mode.</summary>
+    public static class TypeLocator
+    {
+        static IContainer container;
+
+        public static void Start()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterType<UserDataService>().As<IUserDataService>().SingleInstance();
+            container = builder.Build();
+        }
+
+        public static T Resolve<T>() => container.Resolve<T>();
+    }
+}

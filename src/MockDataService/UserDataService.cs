@@ -1,0 +1,8 @@
+using GarleRo.DataService;
+
+namespace GarleRo.MockDataService
+{
+    public class UserDataService : IUserDataService
+    {
+    }
+}

@@ -1,0 +1,66 @@
+// The backend stand-in: the app's web API over the tables of data.json, kept in memory.
+using System.Text.Json.Nodes;
+
+namespace Backend;
+
+public static class BackendApp
+{
+    public static void Main(string[] args) => Create(args).Run();
+
+    /// <summary>Builds the service; the tables are read from data.json beside the program.</summary>
+    public static WebApplication Create(string[] args)
+    {
+        var builder = WebApplication.CreateBuilder(args);
+        builder.Logging.ClearProviders();
+        var app = builder.Build();
+        var data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")))!.AsObject();
+        JsonArray Table(string name) => data[name] as JsonArray ?? new JsonArray();
+        int Int(JsonNode? node) => node is null ? 0 : int.Parse(node.ToString());
+        JsonObject? User(int id) => Table("users").OfType<JsonObject>().FirstOrDefault(u => Int(u["id"]) == id);
+
+        app.MapGet("/Zenrevan/Login", (string username, string password) =>
+        {
+            lock (data)
+            {
+                var user = Table("users").OfType<JsonObject>().FirstOrDefault(u => (string?)u["email"] == username && (string?)u["password"] == password);
+                return Results.Text(new JsonObject { ["Records"] = new JsonArray(user is null ? [] : [user.DeepClone()]) }.ToJsonString(), "application/json");
+            }
+        });
+
+        app.MapGet("/api/Member", (int user) =>
+        {
+            lock (data)
+            {
+                var members = Table("members").OfType<JsonObject>().Where(m => Int(m["user_id"]) == user).Select(m => (JsonNode)new JsonObject
+                {
+                    ["ID"] = Int(m["id"]),
+                    ["Name"] = (string?)m["name"],
+                    ["PreviewImage"] = (string?)m["image_url"],
+                    ["PreviewImages"] = new JsonArray(new JsonObject { ["Image"] = (string?)m["image_url"] }),
+                });
+                return Results.Text(new JsonArray(members.ToArray()).ToJsonString(), "application/json");
+            }
+        });
+
+        foreach (var prefix in new[] { "/Splash", "/SQL" })
+            app.MapGet(prefix + "/GetTableJSON", (string table) =>
+            {
+                lock (data)
+                    return Results.Text(new JsonObject { ["Records"] = Table(table).DeepClone() }.ToJsonString(), "application/json");
+            });
+
+        app.MapDelete("/Splash/UpdatePassword", (int id, string pwd) =>
+        {
+            lock (data)
+            {
+                var user = User(id);
+                if (user is null)
+                    return Results.NotFound("No such user");
+                user["password"] = pwd;
+                return Results.Ok("Password updated");
+            }
+        });
+
+        return app;
+    }
+}

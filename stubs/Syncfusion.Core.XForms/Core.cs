@@ -1,0 +1,60 @@
+// Stand-in for the Syncfusion.Core.XForms assembly (not served by any registry): the members the app calls.
+using System;
+using System.Collections.ObjectModel;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Syncfusion.XForms.Border
+{
+    /// <summary>A single-child content host with a border.</summary>
+    public class SfBorder : ContentView
+    {
+        public static readonly BindableProperty BorderColorProperty = BindableProperty.Create(nameof(BorderColor), typeof(Color), typeof(SfBorder), Color.Default);
+        public static readonly BindableProperty BorderWidthProperty = BindableProperty.Create(nameof(BorderWidth), typeof(double), typeof(SfBorder), 1d);
+        public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(nameof(CornerRadius), typeof(Thickness), typeof(SfBorder), default(Thickness));
+
+        public Color BorderColor { get => (Color)GetValue(BorderColorProperty); set => SetValue(BorderColorProperty, value); }
+        public double BorderWidth { get => (double)GetValue(BorderWidthProperty); set => SetValue(BorderWidthProperty, value); }
+        public Thickness CornerRadius { get => (Thickness)GetValue(CornerRadiusProperty); set => SetValue(CornerRadiusProperty, value); }
+    }
+}
+
+namespace Syncfusion.XForms.Core
+{
+    /// <summary>A thickness chosen by idiom and orientation; the phone stand-in is held upright.</summary>
+    public class OnPlatformOrientationThickness : IMarkupExtension<Thickness>
+    {
+        public Thickness PhonePortrait { get; set; }
+        public Thickness PhoneLandscape { get; set; }
+        public Thickness TabletPortrait { get; set; }
+        public Thickness TabletLandscape { get; set; }
+        public Thickness Desktop { get; set; }
+
+        public Thickness ProvideValue(IServiceProvider serviceProvider)
+        {
+            if (Device.Idiom == TargetIdiom.Tablet)
+                return TabletPortrait;
+            if (Device.Idiom == TargetIdiom.Desktop)
+                return Desktop;
+            return PhonePortrait;
+        }
+
+        object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);
+    }
+}
+
+namespace Syncfusion.XForms.Graphics
+{
+    public class SfGradientStop : BindableObject
+    {
+        public double Offset { get; set; }
+        public Color Color { get; set; }
+    }
+
+    public class SfLinearGradientBrush : BindableObject
+    {
+        public Point StartPoint { get; set; }
+        public Point EndPoint { get; set; }
+        public ObservableCollection<SfGradientStop> GradientStops { get; } = new ObservableCollection<SfGradientStop>();
+    }
+}

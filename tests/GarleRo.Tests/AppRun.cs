@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Backend;
+using Host;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.Hosting;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GarleRo.Tests
+{
+    /// <summary>The app in the phone stand-in, against the backend stand-in on a free loopback port, with its own local folder.</summary>
+    public sealed class AppRun : IDisposable
+    {
+        readonly WebApplication backend;
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "garlero-" + Guid.NewGuid().ToString("N"));
+        public string BaseUri { get; }
+        public Phone Phone { get; private set; }
+
+        public AppRun()
+        {
+            Directory.CreateDirectory(Folder);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
+            backend = BackendApp.Create(new[] { "--urls", "http://127.0.0.1:0" });
+            backend.Start();
+            BaseUri = backend.Urls.First() + "/";
+        }
+
+        public void Remember(string id, string email, string name, string password)
+        {
+            File.WriteAllText(Path.Combine(Folder, "splash_id.txt"), id);
+            File.WriteAllText(Path.Combine(Folder, "splash_email.txt"), email);
+            File.WriteAllText(Path.Combine(Folder, "splash_fullname.txt"), name);
+            File.WriteAllText(Path.Combine(Folder, "splash_pwd.txt"), password);
+        }
+
+        public string Read(string file) => File.ReadAllText(Path.Combine(Folder, file));
+
+        /// <summary>Starts the app; returns the first screen.</summary>
+        public string Start()
+        {
+            Phone = new Phone(BaseUri);
+            return Phone.Start();
+        }
+
+        /// <summary>Types the lines one by one; returns the output of the last.</summary>
+        public string Do(params string[] lines) => lines.Select(Phone.Do).ToList().Last();
+
+        public void Dispose()
+        {
+            Task.Run(() => backend.StopAsync()).Wait();
+            Directory.Delete(Folder, true);
+        }
+    }
+}
