@@ -35,13 +35,15 @@ namespace PCLStorage
 
             public string Path { get; }
 
-            public Task<ExistenceCheckResult> CheckExistsAsync(string name, CancellationToken cancellationToken = default)
+            public async Task<ExistenceCheckResult> CheckExistsAsync(string name, CancellationToken cancellationToken = default)
             {
-                // The file system is asked off the calling thread, as on the device. A rooted name stands
+                // Answers after the caller has gone on, as the device's check does. A rooted name stands
                 // for itself; a relative one is looked up in this folder.
+                await Task.Yield();
                 string full = System.IO.Path.Combine(Path, name);
-                return Task.Run(() => File.Exists(full) ? ExistenceCheckResult.FileExists
-                    : Directory.Exists(full) ? ExistenceCheckResult.FolderExists : ExistenceCheckResult.NotFound, cancellationToken);
+                if (File.Exists(full))
+                    return ExistenceCheckResult.FileExists;
+                return Directory.Exists(full) ? ExistenceCheckResult.FolderExists : ExistenceCheckResult.NotFound;
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Backend;
 using Host;
@@ -22,6 +23,9 @@ namespace GarleRo.Tests
 
         public AppRun()
         {
+            // The test thread blocks while it plays the phone's main thread, and the backend shares the
+            // pool: enough threads keep the app's requests from waiting on the pool's slow growth.
+            ThreadPool.SetMinThreads(32, 32);
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
             backend = BackendApp.Create(new[] { "--urls", "http://127.0.0.1:0" });
