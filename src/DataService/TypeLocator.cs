@@ -11,6 +11,9 @@ namespace GarleRo.DataService
         {
             var builder = new ContainerBuilder();
             builder.RegisterType<MockDataService.UserDataService>().As<IUserDataService>().SingleInstance();
+            builder.RegisterType<MockDataService.ClosetCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();
+            builder.RegisterType<MockDataService.ClosetCartDataService>().As<IClosetCartDataService>().SingleInstance();
+            builder.RegisterType<MockDataService.WishlistDataService>().As<IWishlistDataService>().SingleInstance();
             container = builder.Build();
         }
 

@@ -12,6 +12,9 @@ namespace GarleRo.MockDataService
         {
             var builder = new ContainerBuilder();
             builder.RegisterType<UserDataService>().As<IUserDataService>().SingleInstance();
+            builder.RegisterType<ClosetCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();
+            builder.RegisterType<ClosetCartDataService>().As<IClosetCartDataService>().SingleInstance();
+            builder.RegisterType<WishlistDataService>().As<IWishlistDataService>().SingleInstance();
             container = builder.Build();
         }
 

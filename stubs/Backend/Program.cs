@@ -61,6 +61,49 @@ public static class BackendApp
             }
         });
 
+        // A member's photo: the backend keeps the uploaded files and names the record's image after one.
+        const string imagePrefix = "https://photos-api.example/UserImages/pool1/";
+        var uploads = new Dictionary<string, byte[]>();
+        app.MapPost("/api/Upload/user/PostUserImage", async (HttpRequest request) =>
+        {
+            var file = (await request.ReadFormAsync()).Files["file"];
+            if (file is null)
+                return Results.BadRequest("No file");
+            using var bytes = new MemoryStream();
+            await file.CopyToAsync(bytes);
+            lock (data)
+                uploads[Path.GetFileName(file.FileName)] = bytes.ToArray();
+            return Results.Ok(file.FileName);
+        });
+        app.MapGet("/UserImages/{name}", (string name) =>
+        {
+            lock (data)
+                return uploads.TryGetValue(name, out var bytes) ? Results.File(bytes, "application/octet-stream") : Results.NotFound();
+        });
+
+        app.MapPost("/Splash/UpdatePhoto", (JsonObject product) =>
+        {
+            lock (data)
+            {
+                var member = Table("members").OfType<JsonObject>().FirstOrDefault(m => Int(m["id"]) == Int(product["Id"]));
+                if (member is null)
+                    return Results.NotFound("No such member");
+                member["image_url"] = imagePrefix + (string?)product["Image"];
+                return Results.Ok("Photo updated");
+            }
+        });
+
+        app.MapPost("/Splash/AddMember", (JsonObject product) =>
+        {
+            lock (data)
+            {
+                var members = Table("members");
+                int id = members.Select(m => Int(m?["id"])).DefaultIfEmpty(0).Max() + 1;
+                members.Add(new JsonObject { ["id"] = id, ["user_id"] = Int(product["UserId"]), ["name"] = (string?)product["Title"], ["image_url"] = imagePrefix + (string?)product["Image"] });
+                return Results.Ok(id);
+            }
+        });
+
         return app;
     }
 }

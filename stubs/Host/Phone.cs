@@ -41,6 +41,7 @@ namespace Host
             SetSynchronizationContext(this);
             Device.PlatformServices = this;
             Device.SetIdiom(TargetIdiom.Phone);
+            Plugin.Media.CrossMedia.NextPhoto = null;
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(this);
             DependencyService.RegisterSingleton<ICloseApplication>(this);
             DiagnosticListener.AllListeners.Subscribe(this);
@@ -107,6 +108,9 @@ namespace Host
                             log.AppendLine("no tab " + (parts.Length > 1 ? parts[1] : ""));
                         else
                             tabs.CurrentPage = tabs.Children[n - 1];
+                        break;
+                    case "photo":
+                        Plugin.Media.CrossMedia.NextPhoto = Path.GetFullPath(parts[1]);
                         break;
                     case "wait":
                         Pump(n);
@@ -248,8 +252,9 @@ namespace Host
             var screen = new StringBuilder("== " + page.GetType().Name + (string.IsNullOrEmpty(page.Title) ? "" : " \"" + page.Title + "\"") + "\n");
             if (chain.OfType<TabbedPage>().LastOrDefault() is TabbedPage tabs && tabs.Children.Count > 0 && !(page is HomePageMaster))
                 screen.AppendLine("   tabs: " + string.Join(" | ", tabs.Children.Select((t, i) => (i + 1) + " " + t.Title + (t == tabs.CurrentPage ? "*" : ""))));
-            if (page is ContentPage content && content.Content != null)
-                Walk(content.Content, screen, "");
+            if (page is ContentPage)
+                foreach (var child in ((IElementController)page).LogicalChildren.ToList())
+                    Walk(child, screen, "");
             if (pendingAlert != null)
                 screen.AppendLine("(answer the alert: " + pendingButtons.Accept + " / " + pendingButtons.Cancel + ")");
             return screen.ToString();
@@ -318,10 +323,22 @@ namespace Host
                 object content = chosen?.CreateContent();
                 var view = content is ViewCell cell ? cell.View : content as View;
                 string text = item?.ToString();
+                try
+                {
+                    if (view != null)
+                    {
+                        view.Parent = list;
+                        view.BindingContext = item;
+                    }
+                }
+                catch (ArgumentException)
+                {
+                    // A value the template cannot take here (a device path as an image URI, which the
+                    // device's runtime reads as a file URI and .NET does not): the item shows as itself.
+                    view = null;
+                }
                 if (view != null)
                 {
-                    view.Parent = list;
-                    view.BindingContext = item;
                     var inner = new StringBuilder();
                     var outer = items;
                     items = new List<(string, Action<string, string>)>();
@@ -382,7 +399,7 @@ namespace Host
 
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => new HttpClient().GetStreamAsync(uri, cancellationToken);
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+        public IIsolatedStorageFile GetUserStoreForApplication() => new AppStore();
 
         public void OpenUriAction(Uri uri) => log.AppendLine("OPEN " + uri);
 
@@ -422,6 +439,24 @@ namespace Host
 
         public void OnError(Exception error)
         {
+        }
+
+        /// <summary>The app's own storage (Xamarin.Forms keeps its image cache there), in the local data folder.</summary>
+        class AppStore : IIsolatedStorageFile
+        {
+            static string Full(string path) => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "app-store", path);
+
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
         }
 
         class PhoneTicker : Ticker

@@ -53,6 +53,15 @@ namespace GarleRo.Tests
         /// <summary>Types the lines one by one; returns the output of the last.</summary>
         public string Do(params string[] lines) => lines.Select(Phone.Do).ToList().Last();
 
+        /// <summary>Pushes a page as the app's own callers do (for pages whose callers are not taken in yet).</summary>
+        public string Open(Xamarin.Forms.Page page)
+        {
+            Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(page);
+            return Phone.Do("wait 0");
+        }
+
+        public string Get(string path) => Task.Run(() => new System.Net.Http.HttpClient().GetStringAsync(BaseUri + path)).Result;
+
         public void Dispose()
         {
             Task.Run(() => backend.StopAsync()).Wait();

@@ -11,7 +11,6 @@ using GarleRo.Views.Home;
 using MvvmHelpers;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
-using Splash.Entities;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -243,7 +242,7 @@ namespace GarleRo.ViewModels.Forms
         static async Task AddProductAsync(string image, string title, string description)
         {
             var httpClient = new HttpClient();
-            httpClient.BaseAddress = new Uri("https://meltenex.azurewebsites.net/");
+            httpClient.BaseAddress = new Uri(App.BaseUri);
             httpClient.DefaultRequestHeaders.Accept.Clear();
             // The service is told that the client expects a JSON reply.
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));

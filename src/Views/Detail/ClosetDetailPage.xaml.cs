@@ -2,8 +2,8 @@ using Rg.Plugins.Popup.Extensions;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
+using GarleRo.Controls;
 using GarleRo.DataService;
-using GarleRo.Internals;
 using GarleRo.MockDataService;
 using GarleRo.ShoppingCart.Models;
 using GarleRo.Views.Detail;
@@ -11,6 +11,7 @@ using Newtonsoft.Json;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using System.Collections.Generic;
 using System.Text;
@@ -21,6 +22,7 @@ using Method = RestSharp.Method;
 
 namespace GarleRo.Views.Detail
 {
+    [Preserve(AllMembers = true)]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClosetDetailPage : ContentPage
     {
@@ -31,7 +33,10 @@ namespace GarleRo.Views.Detail
         /// </summary>
         public ClosetDetailPage(Product selectedProduct)
         {
+            // Builds the XAML rotator and templates; touching Rotator before this call finds it
+            // null.
             InitializeComponent();
+            ControlTemplate = new ControlTemplate(LoadDataTemplate);
             Console.WriteLine("Selected Product Name: " + selectedProduct.Name.ToString());
             Console.WriteLine("Selected Product ID: " + selectedProduct.ID.ToString());
             memberID = selectedProduct.ID;
@@ -81,7 +86,7 @@ namespace GarleRo.Views.Detail
 
             try
             {
-                var client = new RestClient("https://photos-api.example/api/Upload/user/PostUserImage");
+                var client = new RestClient(App.BaseUri + "api/Upload/user/PostUserImage");
                 // A timeout of -1 lets the upload wait with no time limit, and the call runs
                 // synchronously on this thread.
                 client.Timeout = -1;
@@ -125,7 +130,7 @@ namespace GarleRo.Views.Detail
 
             try
             {
-                var client = new RestClient("https://photos-api.example/api/Upload/user/PostUserImage");
+                var client = new RestClient(App.BaseUri + "api/Upload/user/PostUserImage");
                 client.Timeout = -1;
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
@@ -178,7 +183,7 @@ namespace GarleRo.Views.Detail
         private static async Task UpdatePhotoAsync(int id, string image)
         {
             var httpClient = new HttpClient();
-            httpClient.BaseAddress = new Uri("https://photos-api.example/");
+            httpClient.BaseAddress = new Uri(App.BaseUri);
             httpClient.DefaultRequestHeaders.Accept.Clear();
             httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -229,5 +234,44 @@ namespace GarleRo.Views.Detail
                 Rotator.ItemTemplate = (DataTemplate)Resources["PortraitTemplate"];
             }
         }
+
+        #region private methods
+
+        private object LoadDataTemplate()
+        {
+            // Back button
+            var backButton = new Syncfusion.XForms.Buttons.SfButton()
+            {
+                StyleId = "backButton",
+                CornerRadius = 4,
+                Style = (Style)Application.Current.Resources["IconButtonStyle"],
+                Text = (string)Application.Current.Resources["Back"]
+            };
+            // The binding source is the page itself, so the command is looked up on whatever
+            // BindingContext the page holds and follows it if that context is replaced later.
+            backButton.SetBinding(Syncfusion.XForms.Buttons.SfButton.CommandProperty, new Binding(path: "BindingContext.BackButtonCommand", source: this));
+            // The button passes itself as the command parameter, so the command receives the
+            // tapped view.
+            backButton.CommandParameter = backButton;
+
+            var titleView = new TitleView()
+            {
+                Title = "My Membership",
+                LeadingView = backButton
+            };
+
+            // Zero spacing keeps the page content flush under the title bar, and the
+            // ContentPresenter marks where that content is placed.
+            return new StackLayout()
+            {
+                Children = {
+                         titleView,
+                        new ContentPresenter()
+                    },
+                Spacing = 0
+            };
+        }
+
+        #endregion
     }
 }

@@ -57,7 +57,7 @@ namespace GarleRo.Views.Forms
 
             try
             {
-                RestClient client = new RestClient("https://uploads.example/api/Upload/user/PostUserImage");
+                RestClient client = new RestClient(App.BaseUri + "api/Upload/user/PostUserImage");
                 client.Timeout = -1;
                 RestRequest request = new RestRequest(Method.POST);
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
@@ -88,7 +88,7 @@ namespace GarleRo.Views.Forms
             App._myImage = photo.Path.ToString();
             try
             {
-                RestClient client = new RestClient("https://uploads.example/api/Upload/user/PostUserImage");
+                RestClient client = new RestClient(App.BaseUri + "api/Upload/user/PostUserImage");
                 client.Timeout = -1;
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");

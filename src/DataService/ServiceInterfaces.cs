@@ -1,0 +1,14 @@
+namespace GarleRo.DataService
+{
+    public interface IClosetCatalogDataService
+    {
+    }
+
+    public interface IClosetCartDataService
+    {
+    }
+
+    public interface IWishlistDataService
+    {
+    }
+}
