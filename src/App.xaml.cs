@@ -16,6 +16,7 @@ using GarleRo.Views.ErrorAndEmpty;
 using PCLStorage;
 using GarleRo.Views.Home;
 
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
 
 namespace GarleRo
 {

@@ -11,9 +11,9 @@ namespace GarleRo.DataService
         {
             var builder = new ContainerBuilder();
             builder.RegisterType<MockDataService.UserDataService>().As<IUserDataService>().SingleInstance();
-            builder.RegisterType<MockDataService.ClosetCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();
-            builder.RegisterType<MockDataService.ClosetCartDataService>().As<IClosetCartDataService>().SingleInstance();
-            builder.RegisterType<MockDataService.WishlistDataService>().As<IWishlistDataService>().SingleInstance();
+            builder.RegisterType<MockDataService.CatalogDataService>().As<ICatalogDataService>().As<IGPSCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();
+            builder.RegisterType<MockDataService.CartDataService>().As<ICartDataService>().As<IGPSCartDataService>().As<IClosetCartDataService>().SingleInstance();
+            builder.RegisterType<MockDataService.WishlistDataService>().As<IWishlistDataService>().As<IGPSWishlistDataService>().SingleInstance();
             container = builder.Build();
         }
 

@@ -8,8 +8,13 @@ namespace GarleRo.Entities
     {
         public int ID { get; set; }
         public string Name { get; set; }
+        public string Summary { get; set; }
+        public string Description { get; set; }
         public string PreviewImage { get; set; }
         public List<ProductImage> PreviewImages { get; set; }
+        public double ActualPrice { get; set; }
+        public double DiscountPrice { get; set; }
+        public double DiscountPercent { get; set; }
     }
 
     public class BannerEntity

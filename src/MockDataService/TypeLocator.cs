@@ -12,9 +12,9 @@ namespace GarleRo.MockDataService
         {
             var builder = new ContainerBuilder();
             builder.RegisterType<UserDataService>().As<IUserDataService>().SingleInstance();
-            builder.RegisterType<ClosetCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();
-            builder.RegisterType<ClosetCartDataService>().As<IClosetCartDataService>().SingleInstance();
-            builder.RegisterType<WishlistDataService>().As<IWishlistDataService>().SingleInstance();
+            builder.RegisterType<CatalogDataService>().As<ICatalogDataService>().As<IGPSCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();
+            builder.RegisterType<CartDataService>().As<ICartDataService>().As<IGPSCartDataService>().As<IClosetCartDataService>().SingleInstance();
+            builder.RegisterType<WishlistDataService>().As<IWishlistDataService>().As<IGPSWishlistDataService>().SingleInstance();
             container = builder.Build();
         }
 

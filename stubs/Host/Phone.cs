@@ -83,10 +83,11 @@ namespace Host
                     case "tap":
                     case "type":
                     case "check":
+                    case "pick":
                         if (n < 1 || n > items.Count)
                             log.AppendLine("no element " + parts[1]);
                         else
-                            items[n - 1].Act(parts[0], rest);
+                            items[n - 1].Act(parts[0], parts[0] == "type" || parts[0] == "pick" ? rest : "");
                         break;
                     case "back":
                         var nav = Application.Current.MainPage.Navigation;
@@ -122,7 +123,8 @@ namespace Host
             }
             catch (Exception e)
             {
-                log.AppendLine("UNHANDLED " + e.GetType().Name + ": " + e.Message);
+                log.AppendLine("UNHANDLED " + e.GetBaseException().GetType().Name + ": " + e.GetBaseException().Message);
+                if (Environment.GetEnvironmentVariable("HOST_TRACE") != null) log.AppendLine(e.ToString());
             }
             return Settle();
         }
@@ -161,7 +163,7 @@ namespace Host
                     }
                     catch (Exception e)
                     {
-                        log.AppendLine("UNHANDLED " + e.GetType().Name + ": " + e.Message);
+                        log.AppendLine("UNHANDLED " + e.GetBaseException().GetType().Name + ": " + e.GetBaseException().Message);
                     }
                 }
                 else if (idle.ElapsedMilliseconds >= 250 && clock.ElapsedMilliseconds >= ms)
@@ -281,7 +283,13 @@ namespace Host
                         Add(screen, indent, text, tap ?? ((_, _) => { }));
                     return;
                 case Button button:
-                    Add(screen, indent, "[" + button.Text + "]", (_, _) => ((IButtonController)button).SendClicked());
+                    string caption = button.Text ?? (element.GetType().GetProperty("Content")?.GetValue(element) as Label)?.Text;
+                    Add(screen, indent, "[" + caption + "]", (_, _) => ((IButtonController)button).SendClicked());
+                    return;
+                case Picker picker:
+                    var choices = picker.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+                    Add(screen, indent, "Pick \"" + picker.Title + "\": " + picker.SelectedItem + " (" + string.Join(" / ", choices) + ")",
+                        (_, value) => picker.SelectedItem = choices.FirstOrDefault(c => c?.ToString() == value));
                     return;
                 case InputView input:
                     string placeholder = (input as Entry)?.Placeholder ?? (input as Editor)?.Placeholder ?? "";
@@ -291,11 +299,20 @@ namespace Host
                     Add(screen, indent, "Web page: " + (web.Source as UrlWebViewSource)?.Url, (_, _) => { });
                     return;
                 case CheckBox box:
-                    string caption = element.GetType().GetProperty("Text")?.GetValue(element) as string;
-                    Add(screen, indent, (box.IsChecked ? "[x] " : "[ ] ") + caption, (_, _) => box.IsChecked = !box.IsChecked);
+                    Add(screen, indent, (box.IsChecked ? "[x] " : "[ ] ") + element.GetType().GetProperty("Text")?.GetValue(element), (_, _) => box.IsChecked = !box.IsChecked);
                     return;
             }
             var type = element.GetType();
+            if (type.Name == "SfComboBox")
+            {
+                var choices = (type.GetProperty("DataSource").GetValue(element) as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+                var selected = type.GetProperty("SelectedItem");
+                Add(screen, indent, "Pick: " + selected.GetValue(element) + " (" + string.Join(" / ", choices) + ")",
+                    (_, value) => selected.SetValue(element, choices.FirstOrDefault(c => c?.ToString() == value)));
+                return;
+            }
+            if (type.GetProperty("BadgeText")?.GetValue(element) is string badge && badge != "")
+                screen.AppendLine(indent + "(badge " + badge + ")");
             if (type.Name == "SfBarcode")
             {
                 Add(screen, indent, "QR code: " + type.GetProperty("Text").GetValue(element), tap ?? ((_, _) => { }));
@@ -337,16 +354,20 @@ namespace Host
                     // device's runtime reads as a file URI and .NET does not): the item shows as itself.
                     view = null;
                 }
+                var inner = new List<(string Text, Action<string, string> Act)>();
                 if (view != null)
                 {
-                    var inner = new StringBuilder();
                     var outer = items;
                     items = new List<(string, Action<string, string>)>();
-                    Walk(view, inner, "");
-                    text = string.Join(" | ", items.Select(i => i.Text));
+                    Walk(view, new StringBuilder(), "");
+                    inner = items;
                     items = outer;
+                    text = string.Join(" | ", inner.Select(i => i.Text));
                 }
                 Add(screen, indent, "- " + text, (_, _) => TapItem(list, item, position));
+                // The item's own buttons and fields can be used one by one.
+                foreach (var action in inner.Where(i => i.Text.StartsWith("[") || i.Text.StartsWith("Entry") || i.Text.StartsWith("Pick")))
+                    Add(screen, indent + "    ", action.Text, action.Act);
             }
         }
 

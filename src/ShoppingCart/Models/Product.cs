@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace GarleRo.ShoppingCart.Models
 {
@@ -6,8 +7,34 @@ namespace GarleRo.ShoppingCart.Models
     {
         public int ID { get; set; }
         public string Name { get; set; }
+        public string Summary { get; set; }
+        public string Description { get; set; }
         public string PreviewImage { get; set; }
         public List<ProductImage> PreviewImages { get; set; }
+        public double ActualPrice { get; set; }
+        public double DiscountPrice { get; set; }
+        public double DiscountPercent { get; set; }
+        public List<int> Quantities { get; set; } = new List<int> { 1, 2, 3, 4, 5 };
+    }
+
+    /// <summary>A product in the cart and how many of it.</summary>
+    public class UserCart : INotifyPropertyChanged
+    {
+        int totalQuantity = 1;
+
+        public Product Product { get; set; }
+
+        public int TotalQuantity
+        {
+            get => totalQuantity;
+            set
+            {
+                totalQuantity = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(TotalQuantity)));
+            }
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
     }
 
     public class ProductImage

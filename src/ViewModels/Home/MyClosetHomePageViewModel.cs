@@ -420,7 +420,7 @@ namespace GarleRo.ViewModels.Home
                     }
                     else
                     {
-                        await Application.Current.MainPage.Navigation.PushAsync(new DetailPage(product));
+                        await Application.Current.MainPage.Navigation.PushAsync(new GPSDetailPage(product));
                     }
                 }
             }

@@ -9,13 +9,16 @@ using Xamarin.Forms.Internals;
 
 namespace GarleRo.Views.Bookmarks
 {
-    [global::Xamarin.Forms.Xaml.XamlFilePath("Views\\Bookmarks\\GPSCartPage.xaml")]
     [global::Xamarin.Forms.Internals.PreserveAttribute(AllMembers=true)]
     [global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 public partial class GPSCartPage : global::Xamarin.Forms.ContentPage {
 
 private sealed partial class CartItemTemplate
 {
+    /// <summary>The page the template builds rows for, and the elements whose resources and names it reads, nearest first.</summary>
+    internal GPSCartPage root;
+    internal object[] parentValues;
+
     /// <summary>
     /// Builds one cart entry row in code. Four auto rows hold name, summary, prices and actions
     /// beside the picture, and a fifth row is a divider whose height depends on the device idiom.

@@ -20,6 +20,15 @@ namespace GarleRo.Views.Bookmarks
         /// </summary>
         private StackLayout CartLayout;
 
+        public GPSCartPage()
+        {
+            InitializeComponent();
+            // The item template finds the cart list by its name, as a XAML page would register it.
+            var names = new Xamarin.Forms.Internals.NameScope();
+            Xamarin.Forms.Internals.NameScope.SetNameScope(this, names);
+            ((Xamarin.Forms.Internals.INameScope)names).RegisterName("CartLayout", CartLayout);
+        }
+
         private void InitializeComponent()
         {
             bool isDesktop = Device.Idiom == TargetIdiom.Desktop;
@@ -36,7 +45,7 @@ namespace GarleRo.Views.Bookmarks
             NavigationPage.SetHasNavigationBar(this, false);
             Behaviors.Add(new GPSCartBehavior());
             Resources.Add(pageResources);
-            Resources.Add("visibilityConverter", new VisibilityConverter());
+            Resources.Add("visibilityConverter", new Converters.VisibilityConverter());
 
             var rootGrid = new Grid();
 
@@ -131,7 +140,7 @@ namespace GarleRo.Views.Bookmarks
             };
             Grid.SetRow(CartLayout, 2);
             CartLayout.SetBinding(BindableLayout.ItemsSourceProperty, "GPSUserCarts");
-            var cartItemTemplate = new CartItemTemplate { root = this };
+            var cartItemTemplate = new CartItemTemplate { root = this, parentValues = new object[] { this } };
             BindableLayout.SetItemTemplate(CartLayout, new DataTemplate(cartItemTemplate.LoadDataTemplate));
             cartGrid.Children.Add(CartLayout);
 

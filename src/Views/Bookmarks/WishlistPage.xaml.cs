@@ -20,6 +20,12 @@ namespace GarleRo.Views.Bookmarks {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [Xamarin.Forms.Internals.Preserve(AllMembers = true)]
     public partial class WishlistPage : ContentPage {
+        private WishlistPage wishlistPage;
+        private SfButton backButton;
+        private SfPullToRefresh pullToRefresh;
+        private SfListView WishlistLayout;
+        private DataTemplate RightSwipeTemplate;
+
         public WishlistPage() {
             this.InitializeComponent();
         }
@@ -39,7 +45,7 @@ namespace GarleRo.Views.Bookmarks {
             var resources = new ResourceDictionary();
             resources.MergedDictionaries.Add(styles);
             resources.Add("intToThicknessConverter", new IntToThicknessConverter());
-            resources.Add("visibilityConverter", new VisibilityConverter());
+            resources.Add("visibilityConverter", new Converters.VisibilityConverter());
             this.Resources = resources;
 
             this.SetValue(Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.UseSafeAreaProperty, true);
@@ -143,6 +149,36 @@ namespace GarleRo.Views.Bookmarks {
             rootGrid.Children.Add(emptyView);
             rootGrid.Children.Add(contentGrid);
             this.Content = rootGrid;
+        }
+
+        /// <summary>A wished product: its name and price, and moving it to the cart or removing it.</summary>
+        private sealed class ItemTemplateLoader {
+            internal WishlistPage root;
+
+            internal object LoadDataTemplate() {
+                var name = new Label { FontSize = 16 };
+                name.SetBinding(Label.TextProperty, "Name");
+                var price = new Label();
+                price.SetBinding(Label.TextProperty, new Binding("DiscountPrice", stringFormat: "${0:0.00}"));
+                return new StackLayout {
+                    Padding = new Thickness(16, 8),
+                    Children = { name, price, new StackLayout { Orientation = StackOrientation.Horizontal, Children = { this.root.CommandButton("Move to Cart", "AddToCartCommand"), this.root.CommandButton("Remove", "DeleteCommand") } } }
+                };
+            }
+        }
+
+        /// <summary>What a swipe to the left uncovers: the delete button.</summary>
+        private sealed class RightSwipeTemplateLoader {
+            internal WishlistPage root;
+
+            internal object LoadDataTemplate() => this.root.CommandButton("Delete", "DeleteCommand");
+        }
+
+        private Button CommandButton(string text, string command) {
+            var button = new Button { Text = text };
+            button.SetBinding(Button.CommandProperty, new Binding("BindingContext." + command, source: this));
+            button.SetBinding(Button.CommandParameterProperty, ".");
+            return button;
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using GarleRo.MockDataService;
 using GarleRo.Entities;
 using GarleRo.ViewModels.Transaction;
 using GarleRo.DataService;
-using GarleRo.Models;
 using Syncfusion.XForms.Buttons;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

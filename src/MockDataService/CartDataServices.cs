@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using GarleRo.DataService;
+using GarleRo.ShoppingCart.Models;
+
+namespace GarleRo.MockDataService
+{
+    public class CatalogDataService : IGPSCatalogDataService, IClosetCatalogDataService
+    {
+    }
+
+    /// <summary>The cart, kept for the run.</summary>
+    public class CartDataService : IGPSCartDataService, IClosetCartDataService
+    {
+        readonly List<UserCart> cart = new List<UserCart>();
+
+        public Task<List<UserCart>> GetCartItemsAsync() => Task.FromResult(cart.ToList());
+
+        public Task AddCartItemAsync(Product product)
+        {
+            var item = cart.FirstOrDefault(c => c.Product.ID == product.ID);
+            if (item == null)
+                cart.Add(new UserCart { Product = product, TotalQuantity = 1 });
+            else
+                item.TotalQuantity++;
+            return Task.CompletedTask;
+        }
+
+        public Task RemoveCartItemAsync(UserCart cartItem)
+        {
+            cart.Remove(cartItem);
+            return Task.CompletedTask;
+        }
+
+        public Task PlaceOrderAsync()
+        {
+            cart.Clear();
+            return Task.CompletedTask;
+        }
+    }
+
+    /// <summary>The wishlist, kept for the run.</summary>
+    public class WishlistDataService : IGPSWishlistDataService
+    {
+        readonly List<Product> wishlist = new List<Product>();
+
+        public Task<List<Product>> GetWishlistItemsAsync() => Task.FromResult(wishlist.ToList());
+
+        public Task AddWishlistItemAsync(Product product)
+        {
+            if (!wishlist.Any(p => p.ID == product.ID))
+                wishlist.Add(product);
+            return Task.CompletedTask;
+        }
+
+        public Task RemoveWishlistItemAsync(Product product)
+        {
+            wishlist.RemoveAll(p => p.ID == product.ID);
+            return Task.CompletedTask;
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using GarleRo.ShoppingCart.Models;
+using GarleRo.Views.Bookmarks;
+using GarleRo.Views.Detail;
+using Xunit;
+
+namespace GarleRo.Tests
+{
+    public class ShoppingTests
+    {
+        static Product Nachos => new Product { ID = 7, Name = "Nachos", Summary = "Cheese nachos", ActualPrice = 5, DiscountPrice = 4.5, DiscountPercent = 10, PreviewImages = new List<ProductImage> { new ProductImage { Image = "https://images.example/nachos.png" } } };
+
+        static Product Lemonade => new Product { ID = 8, Name = "Lemonade", Summary = "Fresh lemonade", ActualPrice = 3, DiscountPrice = 2.25, DiscountPercent = 25, PreviewImage = "https://images.example/lemonade.png" };
+
+        static AppRun SignedIn()
+        {
+            var run = new AppRun();
+            run.Start();
+            run.Do("type 1 jane@example.com", "type 2 splash123", "tap 4");
+            return run;
+        }
+
+        [Fact]
+        public void TheDetailPageShowsTheProductAndFillsCartAndWishlist()
+        {
+            using var run = SignedIn();
+            string detail = run.Open(new GPSDetailPage(Nachos));
+            Assert.Contains("- Nachos  $4.50", detail);
+            Assert.Contains("(badge 0)", detail);
+            Assert.Contains("(badge 2)", run.Do("tap 5", "tap 5"));
+            run.Do("tap 6");
+            Assert.Contains("- Nachos | $4.50", run.Open(new WishlistPage()));
+        }
+
+        [Fact]
+        public void TheCartTotalsItsItemsAndEmpties()
+        {
+            using var run = SignedIn();
+            run.Open(new GPSDetailPage(Lemonade));
+            run.Do("tap 5");
+            run.Open(new GPSDetailPage(Nachos));
+            string cart = run.Do("tap 5", "tap 3");
+            Assert.StartsWith("== GPSCartPage", cart);
+            Assert.Contains("Total amount: $6.75", cart);
+            Assert.DoesNotContain("CART IS EMPTY", cart);
+
+            Assert.Contains("Total amount: $11.25", run.Do("pick 10 3"));
+            Assert.Contains("Total amount: $20.25", run.Do("pick 17 3"));
+            string removed = run.Do("tap 11");
+            Assert.DoesNotContain("Lemonade", removed);
+            Assert.Contains("Total amount: $13.50", removed);
+            string empty = run.Do("tap 11");
+            Assert.Contains("CART IS EMPTY", empty);
+            Assert.Contains("You don't have any items in your cart", empty);
+            Assert.DoesNotContain("PLACE ORDER", empty);
+        }
+
+        [Fact]
+        public void WishedItemsMoveToTheCartOrGo()
+        {
+            using var run = SignedIn();
+            run.Open(new GPSDetailPage(Nachos));
+            run.Do("tap 6");
+            run.Open(new GPSDetailPage(Lemonade));
+            run.Do("tap 6");
+            string wishlist = run.Open(new WishlistPage());
+            Assert.Contains("(badge 0)", wishlist);
+            Assert.Contains("- Lemonade", wishlist);
+
+            string moved = run.Do("tap 5");
+            Assert.DoesNotContain("Nachos", moved);
+            Assert.Contains("(badge 1)", moved);
+            Assert.Contains("WISHLIST IS EMPTY", run.Do("tap 6"));
+            Assert.Contains("Nachos", run.Open(new GPSCartPage()));
+        }
+
+        [Fact]
+        public void CheckoutNeedsDeliveryAndPaymentThenPlacesTheOrder()
+        {
+            using var run = SignedIn();
+            run.Open(new GPSDetailPage(Nachos));
+            run.Do("tap 5", "tap 5", "tap 3");
+            string checkout = run.Do("tap 14");
+            Assert.StartsWith("== CheckoutPage \"Checkout\"", checkout);
+            Assert.Contains("Total amount: $9.00", checkout);
+            Assert.Contains("Please choose a delivery and a payment option.", run.Do("pick 4 Bring to my pool chair", "tap 9"));
+            string paid = run.Do("pick 6 Charge to my membership", "tap 9");
+            Assert.Contains("ALERT Order placed: Your order of $9.00 is placed: bring to my pool chair, charge to my membership.", paid);
+            Assert.Contains("== HomeTabbedPage", paid);
+            Assert.Contains("CART IS EMPTY", run.Open(new GPSCartPage()));
+        }
+    }
+}
