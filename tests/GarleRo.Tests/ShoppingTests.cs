@@ -56,6 +56,18 @@ namespace GarleRo.Tests
         }
 
         [Fact]
+        public void TheCartPageLinksEachItemToItsDetail()
+        {
+            using var run = SignedIn();
+            Assert.Contains("CART IS EMPTY", run.Open(new CartPage()));
+            run.Open(new GPSDetailPage(Lemonade));
+            run.Do("tap 5");
+            string cart = run.Open(new CartPage());
+            Assert.Contains("Total amount: $2.25", cart);
+            Assert.Contains("- Lemonade  $2.25", run.Do("tap 5"));
+        }
+
+        [Fact]
         public void WishedItemsMoveToTheCartOrGo()
         {
             using var run = SignedIn();
