@@ -33,6 +33,15 @@ namespace GarleRo.Tests
             BaseUri = backend.Urls.First() + "/";
         }
 
+        /// <summary>A started app in which Jane has logged in.</summary>
+        public static AppRun SignedIn()
+        {
+            var run = new AppRun();
+            run.Start();
+            run.Do("type 1 jane@example.com", "type 2 splash123", "tap 4");
+            return run;
+        }
+
         public void Remember(string id, string email, string name, string password)
         {
             File.WriteAllText(Path.Combine(Folder, "splash_id.txt"), id);

@@ -8,18 +8,10 @@ namespace GarleRo.Tests
 {
     public class PhotoTests
     {
-        static AppRun SignedIn()
-        {
-            var run = new AppRun();
-            run.Start();
-            run.Do("type 1 jane@example.com", "type 2 splash123", "tap 4");
-            return run;
-        }
-
         [Fact]
         public void AMembersNewPhotoIsUploadedAndRecorded()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             string screen = run.Open(new ClosetDetailPage(new Product { ID = 2, Name = "Lucy Smith" }));
             Assert.Contains("My Membership", screen);
             Assert.Contains("ALERT No Camera: Camera is not available.", run.Do("tap 3"));
@@ -37,7 +29,7 @@ namespace GarleRo.Tests
         [Fact]
         public void AddMemberNeedsANameAndAPhoto()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             string screen = run.Open(new AddItemPage());
             Assert.Contains("Entry \"Member Name\"", screen);
             App._myImage = "";

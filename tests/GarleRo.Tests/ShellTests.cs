@@ -5,18 +5,10 @@ namespace GarleRo.Tests
 {
     public class ShellTests
     {
-        static AppRun SignedIn()
-        {
-            var run = new AppRun();
-            run.Start();
-            run.Do("type 1 jane@example.com", "type 2 splash123", "tap 4");
-            return run;
-        }
-
         [Fact]
         public void TheMainPageLoadsTheMembersTable()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             Assert.Equal(new[] { "Jane Smith", "Lucy Smith", "Tom Brown" }, App._myProducts.Select(p => p.Description));
             Assert.Equal("https://photos-api.example/UserImages/pool1/1002.png", App._myProducts[1].Image);
         }
@@ -24,7 +16,7 @@ namespace GarleRo.Tests
         [Fact]
         public void TheFlyoutShowsTheMemberCodesAndOpensItsPages()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             run.Do("menu");
             Assert.StartsWith("== AboutUsSimplePage \"About Us\"", run.Do("tap 2"));
             string menu = run.Do("back", "menu");
@@ -39,7 +31,7 @@ namespace GarleRo.Tests
         [Fact]
         public void SettingsUpdatesThePasswordAndLogsOut()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             string settings = run.Do("menu", "tap 4");
             Assert.Contains("2. Entry \"Name\": Jane Smith", settings);
             Assert.Contains("ALERT Alert: Please fill out password fields", run.Do("tap 6"));
@@ -56,7 +48,7 @@ namespace GarleRo.Tests
         [Fact]
         public void BackOnTheMainPageAsksBeforeClosing()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             Assert.Contains("ALERT Alert: Are you sure you want to close? [Yes/No]", run.Do("back"));
             Assert.StartsWith("== HomeTabbedPage", run.Do("no"));
             Assert.False(run.Phone.Closed);

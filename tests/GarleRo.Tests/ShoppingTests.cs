@@ -12,18 +12,10 @@ namespace GarleRo.Tests
 
         static Product Lemonade => new Product { ID = 8, Name = "Lemonade", Summary = "Fresh lemonade", ActualPrice = 3, DiscountPrice = 2.25, DiscountPercent = 25, PreviewImage = "https://images.example/lemonade.png" };
 
-        static AppRun SignedIn()
-        {
-            var run = new AppRun();
-            run.Start();
-            run.Do("type 1 jane@example.com", "type 2 splash123", "tap 4");
-            return run;
-        }
-
         [Fact]
         public void TheDetailPageShowsTheProductAndFillsCartAndWishlist()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             string detail = run.Open(new GPSDetailPage(Nachos));
             Assert.Contains("- Nachos  $4.50", detail);
             Assert.Contains("(badge 0)", detail);
@@ -35,7 +27,7 @@ namespace GarleRo.Tests
         [Fact]
         public void TheCartTotalsItsItemsAndEmpties()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             run.Open(new GPSDetailPage(Lemonade));
             run.Do("tap 5");
             run.Open(new GPSDetailPage(Nachos));
@@ -58,7 +50,7 @@ namespace GarleRo.Tests
         [Fact]
         public void TheCartPageLinksEachItemToItsDetail()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             Assert.Contains("CART IS EMPTY", run.Open(new CartPage()));
             run.Open(new GPSDetailPage(Lemonade));
             run.Do("tap 5");
@@ -70,7 +62,7 @@ namespace GarleRo.Tests
         [Fact]
         public void WishedItemsMoveToTheCartOrGo()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             run.Open(new GPSDetailPage(Nachos));
             run.Do("tap 6");
             run.Open(new GPSDetailPage(Lemonade));
@@ -89,7 +81,7 @@ namespace GarleRo.Tests
         [Fact]
         public void CheckoutNeedsDeliveryAndPaymentThenPlacesTheOrder()
         {
-            using var run = SignedIn();
+            using var run = AppRun.SignedIn();
             run.Open(new GPSDetailPage(Nachos));
             run.Do("tap 5", "tap 5", "tap 3");
             string checkout = run.Do("tap 14");
