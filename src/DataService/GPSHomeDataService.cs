@@ -15,7 +15,7 @@ namespace GarleRo.DataService
     /// matters when the service is only created through reflection or dependency injection.
     /// </summary>
     [Preserve(AllMembers = true)]
-    public class GPSHomeDataService:IGPSHomeDataService
+    public class GPSHomeDataService:IGPSHomeDataService, IProductHomeDataService
     {
         /// <summary>
         /// One HttpClient is created per service instance and reused for every call this instance

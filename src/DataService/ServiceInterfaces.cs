@@ -14,6 +14,27 @@ namespace GarleRo.DataService
 
     public interface IClosetCatalogDataService : ICatalogDataService
     {
+        Task<List<Product>> GetRecentProductsAsync(int userId);
+    }
+
+    /// <summary>What the home pages show: product lists and banners.</summary>
+    public interface IProductHomeDataService
+    {
+        Task<List<Product>> GetMeltenexProductsAsync();
+
+        Task<List<Product>> GetOfferProductsAsync();
+
+        Task<List<Product>> GetSpecificProductsAsync();
+
+        Task<List<Banner>> GetBannersAsync();
+    }
+
+    public interface IGPSHomeDataService : IProductHomeDataService
+    {
+    }
+
+    public interface IGPSProductHomeDataService : IProductHomeDataService
+    {
     }
 
     /// <summary>The user's cart.</summary>

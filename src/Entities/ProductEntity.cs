@@ -15,6 +15,9 @@ namespace GarleRo.Entities
         public double ActualPrice { get; set; }
         public double DiscountPrice { get; set; }
         public double DiscountPercent { get; set; }
+        public string GPS { get; set; }
+        public string Closet { get; set; }
+        public int SubCategoryId { get; set; }
     }
 
     public class BannerEntity

@@ -8,6 +8,8 @@ namespace GarleRo.MockDataService
 {
     public class CatalogDataService : IGPSCatalogDataService, IClosetCatalogDataService
     {
+        /// <summary>The products the user looked at lately: none are recorded in mock mode.</summary>
+        public Task<List<Product>> GetRecentProductsAsync(int userId) => Task.FromResult(new List<Product>());
     }
 
     /// <summary>The cart, kept for the run.</summary>

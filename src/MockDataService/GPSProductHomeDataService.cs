@@ -22,7 +22,7 @@ namespace GarleRo.MockDataService
     /// </summary>
     [Preserve(AllMembers = true)]
     [DataContract]
-    public class GPSProductHomeDataService : IGPSProductHomeDataService
+    public class GPSProductHomeDataService : IGPSProductHomeDataService, IProductHomeDataService
     {
         private readonly HttpClient httpClient = new HttpClient();
         private GPSProductHomeDataService dataService;
@@ -46,7 +46,7 @@ namespace GarleRo.MockDataService
             List<Product> Products = new List<Product>();
             try
             {
-                var Uri = new UriBuilder("https://catalog-api.example/api/Product");//--live url;            
+                var Uri = new UriBuilder(App.BaseUri + "api/Product");//--live url;            
                 var httpResponse = await httpClient.GetAsync(Uri.ToString());
                 if (httpResponse != null)
                 {

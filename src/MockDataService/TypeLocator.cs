@@ -12,6 +12,8 @@ namespace GarleRo.MockDataService
         {
             var builder = new ContainerBuilder();
             builder.RegisterType<UserDataService>().As<IUserDataService>().SingleInstance();
+            builder.RegisterType<GPSHomeDataService>().As<IGPSHomeDataService>().SingleInstance();
+            builder.RegisterType<GPSProductHomeDataService>().As<IProductHomeDataService>().As<IGPSProductHomeDataService>().SingleInstance();
             builder.RegisterType<CatalogDataService>().As<ICatalogDataService>().As<IGPSCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();
             builder.RegisterType<CartDataService>().As<ICartDataService>().As<IGPSCartDataService>().As<IClosetCartDataService>().SingleInstance();
             builder.RegisterType<WishlistDataService>().As<IWishlistDataService>().As<IGPSWishlistDataService>().SingleInstance();

@@ -42,6 +42,20 @@ public static class BackendApp
             }
         });
 
+        // The member cards, as products (the mock catalog's api/Product).
+        app.MapGet("/api/Product", () =>
+        {
+            lock (data)
+                return Results.Text(new JsonArray(Table("members").OfType<JsonObject>().Select(m => (JsonNode)new JsonObject
+                {
+                    ["ID"] = Int(m["id"]),
+                    ["Name"] = (string?)m["name"],
+                    ["PreviewImage"] = (string?)m["image_url"],
+                    ["PreviewImages"] = new JsonArray(new JsonObject { ["Image"] = (string?)m["image_url"] }),
+                    ["Closet"] = "yes",
+                }).ToArray()).ToJsonString(), "application/json");
+        });
+
         foreach (var prefix in new[] { "/Splash", "/SQL" })
             app.MapGet(prefix + "/GetTableJSON", (string table) =>
             {

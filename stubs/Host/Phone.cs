@@ -31,6 +31,8 @@ namespace Host
         TaskCompletionSource<bool> pendingAlert;
         (string Accept, string Cancel) pendingButtons;
         int requestsInFlight;
+        bool inItem;
+        View scanner;
         static Phone current;
 
         public bool Closed { get; private set; }
@@ -50,6 +52,7 @@ namespace Host
                 MessagingCenter.Unsubscribe<Page, AlertArguments>(current, Page.AlertSignalName);
             current = this;
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => OnAlert(alert));
+            Plugin.SimpleAudioPlayer.CrossSimpleAudioPlayer.Played += (sender, e) => { if (current == this) log.AppendLine("SOUND (beep)"); };
         }
 
         /// <summary>Creates and starts the app; returns what the screen shows.</summary>
@@ -70,10 +73,13 @@ namespace Host
             {
                 if (pendingAlert != null)
                 {
+                    string answer = line.Trim();
+                    bool yes = answer.Equals("yes", StringComparison.OrdinalIgnoreCase) || answer == pendingButtons.Accept;
+                    if (!yes && !answer.Equals("no", StringComparison.OrdinalIgnoreCase) && answer != pendingButtons.Cancel)
+                        return "answer the alert first: " + pendingButtons.Accept + " / " + pendingButtons.Cancel + "\n";
                     var alert = pendingAlert;
                     pendingAlert = null;
-                    bool no = line.Trim().Equals("no", StringComparison.OrdinalIgnoreCase) || line.Trim() == pendingButtons.Cancel;
-                    alert.SetResult(!no);
+                    alert.SetResult(yes);
                     return Settle();
                 }
                 int n = parts.Length > 1 && int.TryParse(parts[1], out int k) ? k : 0;
@@ -109,6 +115,12 @@ namespace Host
                             log.AppendLine("no tab " + (parts.Length > 1 ? parts[1] : ""));
                         else
                             tabs.CurrentPage = tabs.Children[n - 1];
+                        break;
+                    case "scan":
+                        if (scanner == null)
+                            log.AppendLine("no scanner here");
+                        else
+                            scanner.GetType().GetMethod("RaiseScanResult").Invoke(scanner, new object[] { line.Trim().Substring(5) });
                         break;
                     case "photo":
                         Plugin.Media.CrossMedia.NextPhoto = Path.GetFullPath(parts[1]);
@@ -249,6 +261,7 @@ namespace Host
         string Render()
         {
             items = new List<(string, Action<string, string>)>();
+            scanner = null;
             var chain = Chain();
             var page = chain.FirstOrDefault(p => p is MasterDetailPage f && f.IsPresented) is MasterDetailPage open ? open.Master : chain[chain.Count - 1];
             var screen = new StringBuilder("== " + page.GetType().Name + (string.IsNullOrEmpty(page.Title) ? "" : " \"" + page.Title + "\"") + "\n");
@@ -295,6 +308,11 @@ namespace Host
                     string placeholder = (input as Entry)?.Placeholder ?? (input as Editor)?.Placeholder ?? "";
                     Add(screen, indent, "Entry \"" + placeholder + "\": " + input.Text, (command, value) => { if (command == "type") input.Text = value; });
                     return;
+                case Image image when inItem:
+                    string picture = (image.Source as UriImageSource)?.Uri?.ToString() ?? (image.Source as FileImageSource)?.File;
+                    if (picture != null)
+                        Add(screen, indent, "image " + picture, tap ?? ((_, _) => { }));
+                    return;
                 case WebView web:
                     Add(screen, indent, "Web page: " + (web.Source as UrlWebViewSource)?.Url, (_, _) => { });
                     return;
@@ -303,6 +321,18 @@ namespace Host
                     return;
             }
             var type = element.GetType();
+            if (type.Name == "ZXingScannerView")
+            {
+                scanner = (View)element;
+                screen.AppendLine(indent + "(camera scanner" + ((bool)type.GetProperty("IsScanning").GetValue(element) ? ", scanning)" : ", off)"));
+                return;
+            }
+            if (type.Name == "SfCalendar")
+            {
+                foreach (var calendarEvent in (type.GetProperty("DataSource").GetValue(element) as IEnumerable)?.Cast<object>() ?? Enumerable.Empty<object>())
+                    Add(screen, indent, "- " + calendarEvent, (_, _) => { });
+                return;
+            }
             if (type.Name == "SfComboBox")
             {
                 var choices = (type.GetProperty("DataSource").GetValue(element) as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
@@ -324,7 +354,7 @@ namespace Host
                 return;
             }
             if (tap != null)
-                Add(screen, indent, "(tap) " + element.GetType().Name, tap);
+                Add(screen, indent, "(tap) " + element.GetType().Name + ((element as Image)?.Source is FileImageSource file ? " " + file.File : ""), tap);
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Walk(child, screen, indent);
         }
@@ -359,7 +389,9 @@ namespace Host
                 {
                     var outer = items;
                     items = new List<(string, Action<string, string>)>();
+                    inItem = true;
                     Walk(view, new StringBuilder(), "");
+                    inItem = false;
                     inner = items;
                     items = outer;
                     text = string.Join(" | ", inner.Select(i => i.Text));

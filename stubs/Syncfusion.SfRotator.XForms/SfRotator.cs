@@ -5,6 +5,10 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfRotator.XForms
 {
+    public enum DotPlacement { Default, OutSide, None }
+
+    public enum NavigationStripMode { Dots, Thumbnail }
+
     public class SfRotator : View
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(SfRotator));
@@ -15,5 +19,12 @@ namespace Syncfusion.SfRotator.XForms
         public bool EnableLooping { get; set; }
         public bool EnableAutoPlay { get; set; }
         public int NavigationDelay { get; set; }
+        public DotPlacement DotPlacement { get; set; }
+        public NavigationStripMode NavigationStripMode { get; set; }
+        public Color DotsBorderColor { get; set; }
+        public Color SelectedDotColor { get; set; }
+        public static readonly BindableProperty UnselectedDotColorProperty = BindableProperty.Create(nameof(UnselectedDotColor), typeof(Color), typeof(SfRotator), Color.Default);
+
+        public Color UnselectedDotColor { get => (Color)GetValue(UnselectedDotColorProperty); set => SetValue(UnselectedDotColorProperty, value); }
     }
 }

@@ -18,7 +18,7 @@ namespace GarleRo.Tests
             using (var run = new AppRun())
             {
                 run.Remember("2", "tom@example.com", "Tom Brown", "summer");
-                Assert.StartsWith("== HomeTabbedPage", run.Start());
+                Assert.StartsWith("== MyClosetHomePage", run.Start());
                 Assert.Equal(2, App.CurrentUserId);
                 Assert.Equal("Tom Brown", App.UserName);
             }
@@ -34,7 +34,7 @@ namespace GarleRo.Tests
             Assert.Contains("ALERT Alert: Please enter your email address", run.Do("type 1 ", "type 2 splash123", "tap 4"));
             Assert.Contains("Email address and/or password combination is incorrect.", run.Do("type 1 jane@example.com", "type 2 wrong", "tap 4"));
             string screen = run.Do("type 2 splash123", "tap 4");
-            Assert.StartsWith("== HomeTabbedPage", screen);
+            Assert.StartsWith("== MyClosetHomePage", screen);
             Assert.Equal(1, App.CurrentUserId);
             Assert.Equal("jane@example.com", App.UserEmailId);
             Assert.Equal("Jane Smith", App.UserName);
@@ -62,7 +62,7 @@ namespace GarleRo.Tests
             Assert.Equal("tom@example.com", run.Read("splash_email.txt"));
             Assert.Equal("Tom Brown", run.Read("splash_fullname.txt"));
             Assert.Equal("summer", run.Read("splash_pwd.txt"));
-            Assert.StartsWith("== HomeTabbedPage", run.Start());
+            Assert.StartsWith("== MyClosetHomePage", run.Start());
             Assert.Equal("Tom Brown", App.UserName);
 
             File.WriteAllText(Path.Combine(run.Folder, "splash_id.txt"), "0");

@@ -9,7 +9,7 @@ namespace GarleRo.Tests
         public void TheMainPageLoadsTheMembersTable()
         {
             using var run = AppRun.SignedIn();
-            Assert.Equal(new[] { "Jane Smith", "Lucy Smith", "Tom Brown" }, App._myProducts.Select(p => p.Description));
+            Assert.Equal(new[] { "Jane Smith", "Lucy Smith", "Tom Brown", "Ann Lee", "Max Lee" }, App._myProducts.Select(p => p.Description));
             Assert.Equal("https://photos-api.example/UserImages/pool1/1002.png", App._myProducts[1].Image);
         }
 
@@ -23,7 +23,7 @@ namespace GarleRo.Tests
             Assert.Contains("1. QR code: 1001.png,1002.png", menu);
             Assert.Contains("| Log Out", menu);
             Assert.StartsWith("== ContactUsPage \"Contact Us\"", run.Do("tap 3"));
-            Assert.StartsWith("== HomeTabbedPage", run.Do("back", "menu", "tap 5"));
+            Assert.StartsWith("== MyClosetHomePage", run.Do("back", "menu", "tap 5"));
             Assert.StartsWith("== SimpleLoginPage \"Log Out\"", run.Do("menu", "tap 6"));
             Assert.Equal(0, App.CurrentUserId);
         }
@@ -42,7 +42,7 @@ namespace GarleRo.Tests
             Assert.Equal("0", run.Read("splash_id.txt"));
             Assert.Equal("", run.Read("splash_pwd.txt"));
             Assert.Contains("combination is incorrect", run.Do("type 1 jane@example.com", "type 2 splash123", "tap 4"));
-            Assert.StartsWith("== HomeTabbedPage", run.Do("type 2 newpass", "tap 4"));
+            Assert.StartsWith("== MyClosetHomePage", run.Do("type 2 newpass", "tap 4"));
         }
 
         [Fact]
@@ -50,7 +50,7 @@ namespace GarleRo.Tests
         {
             using var run = AppRun.SignedIn();
             Assert.Contains("ALERT Alert: Are you sure you want to close? [Yes/No]", run.Do("back"));
-            Assert.StartsWith("== HomeTabbedPage", run.Do("no"));
+            Assert.StartsWith("== MyClosetHomePage", run.Do("no"));
             Assert.False(run.Phone.Closed);
             run.Do("back", "yes");
             Assert.True(run.Phone.Closed);

@@ -17,7 +17,7 @@ namespace GarleRo.Tests
         {
             using var run = AppRun.SignedIn();
             string detail = run.Open(new GPSDetailPage(Nachos));
-            Assert.Contains("- Nachos  $4.50", detail);
+            Assert.Contains("| Nachos  $4.50", detail);
             Assert.Contains("(badge 0)", detail);
             Assert.Contains("(badge 2)", run.Do("tap 5", "tap 5"));
             run.Do("tap 6");
@@ -56,7 +56,7 @@ namespace GarleRo.Tests
             run.Do("tap 5");
             string cart = run.Open(new CartPage());
             Assert.Contains("Total amount: $2.25", cart);
-            Assert.Contains("- Lemonade  $2.25", run.Do("tap 5"));
+            Assert.Contains("| Lemonade  $2.25", run.Do("tap 5"));
         }
 
         [Fact]
@@ -90,7 +90,7 @@ namespace GarleRo.Tests
             Assert.Contains("Please choose a delivery and a payment option.", run.Do("pick 4 Bring to my pool chair", "tap 9"));
             string paid = run.Do("pick 6 Charge to my membership", "tap 9");
             Assert.Contains("ALERT Order placed: Your order of $9.00 is placed: bring to my pool chair, charge to my membership.", paid);
-            Assert.Contains("== HomeTabbedPage", paid);
+            Assert.Contains("== MyClosetHomePage", paid);
             Assert.Contains("CART IS EMPTY", run.Open(new GPSCartPage()));
         }
     }

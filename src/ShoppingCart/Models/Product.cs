@@ -14,7 +14,10 @@ namespace GarleRo.ShoppingCart.Models
         public double ActualPrice { get; set; }
         public double DiscountPrice { get; set; }
         public double DiscountPercent { get; set; }
-        public List<int> Quantities { get; set; } = new List<int> { 1, 2, 3, 4, 5 };
+        public string GPS { get; set; }
+        public string Closet { get; set; }
+        public int SubCategoryId { get; set; }
+        public List<int> Quantities => new List<int> { 1, 2, 3, 4, 5 };
     }
 
     /// <summary>A product in the cart and how many of it.</summary>

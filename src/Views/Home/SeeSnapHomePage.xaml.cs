@@ -94,7 +94,7 @@ namespace GarleRo.Views.Home
             qrCode.Clear();
             try
             {
-                var builder = new UriBuilder("https://members-api.example/api/Member?user=" + App.CurrentUserId.ToString());
+                var builder = new UriBuilder(App.BaseUri + "api/Member?user=" + App.CurrentUserId.ToString());
 
                 var response = await httpClient.GetAsync(builder.ToString());
                 if (response != null)
@@ -153,7 +153,7 @@ namespace GarleRo.Views.Home
                 string[] splitQRCode = splitVisitCode.Split(',');
                 foreach (string code in splitQRCode)
                 {
-                    ImageCollection.Add(new RotatorModel("https://members-api.example/UserImages/" + code));
+                    ImageCollection.Add(new RotatorModel(App.BaseUri + "UserImages/" + code));
                 }
                 memberPhotos.ItemsSource = ImageCollection;
             });
