@@ -333,6 +333,8 @@ namespace Host
                     Add(screen, indent, "- " + calendarEvent, (_, _) => { });
                 return;
             }
+            if (type.Name == "SfPullToRefresh")
+                Add(screen, indent, "(pull to refresh)", (_, _) => type.GetMethod("RaiseRefreshing").Invoke(element, null));
             if (type.Name == "SfComboBox")
             {
                 var choices = (type.GetProperty("DataSource").GetValue(element) as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
@@ -354,10 +356,18 @@ namespace Host
                 return;
             }
             if (tap != null)
-                Add(screen, indent, "(tap) " + element.GetType().Name + ((element as Image)?.Source is FileImageSource file ? " " + file.File : ""), tap);
+                Add(screen, indent, "(tap) " + element.GetType().Name + " " + Describe(element), tap);
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Walk(child, screen, indent);
         }
+
+        /// <summary>What a tappable element shows: its first text or picture.</summary>
+        static string Describe(Element element) => element switch
+        {
+            Label label => label.Text,
+            Image image => (image.Source as FileImageSource)?.File ?? (image.Source as UriImageSource)?.Uri?.ToString(),
+            _ => ((IElementController)element).LogicalChildren.Select(Describe).FirstOrDefault(text => !string.IsNullOrEmpty(text)),
+        };
 
         void WalkList(Element list, IEnumerable source, StringBuilder screen, string indent)
         {
@@ -398,7 +408,7 @@ namespace Host
                 }
                 Add(screen, indent, "- " + text, (_, _) => TapItem(list, item, position));
                 // The item's own buttons and fields can be used one by one.
-                foreach (var action in inner.Where(i => i.Text.StartsWith("[") || i.Text.StartsWith("Entry") || i.Text.StartsWith("Pick")))
+                foreach (var action in inner.Where(i => i.Text.StartsWith("[") || i.Text.StartsWith("(tap)") || i.Text.StartsWith("Entry") || i.Text.StartsWith("Pick")))
                     Add(screen, indent + "    ", action.Text, action.Act);
             }
         }

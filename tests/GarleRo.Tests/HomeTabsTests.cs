@@ -70,5 +70,25 @@ namespace GarleRo.Tests
             Assert.Contains("1. - 29 May 2021 10:00-20:00 Pool Opens", calendar);
             Assert.Contains("- 12 Sep 2021 18:00-22:00 Pool Closes for the Season at 6pm", calendar);
         }
+    
+        [Fact]
+        public void MessagesListReadShareRefreshAndCart()
+        {
+            using var run = AppRun.SignedIn();
+            string messages = run.Do("tab 5");
+            Assert.Contains("The pool opens on Memorial Day weekend", messages);
+            Assert.Contains("New at the snack bar", messages);
+            string article = run.Do("tap 6");
+            Assert.StartsWith("== ReadMoreContentPage", article);
+            Assert.Contains("The pool opens on Saturday, May 29 at 10am.", article);
+            run.Do("back");
+            Assert.Contains("OPEN https://splash-club.example/news/swim-lessons", run.Do("tap 15"));
+
+            var page = (Xamarin.Forms.Page)((Xamarin.Forms.TabbedPage)((Xamarin.Forms.MasterDetailPage)Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack[0]).Detail.Navigation.NavigationStack[0]).CurrentPage;
+            var loaded = ((GarleRo.ViewModels.Messages.MessagesHomePageViewModel)page.BindingContext).HomeCollection;
+            Assert.Contains("New at the snack bar", run.Do("tap 4"));
+            Assert.NotSame(loaded, ((GarleRo.ViewModels.Messages.MessagesHomePageViewModel)page.BindingContext).HomeCollection);
+            Assert.StartsWith("== GPSCartPage", run.Do("tap 3"));
+        }
     }
 }

@@ -71,10 +71,10 @@ namespace GarleRo.Tests
             Assert.Contains("(badge 0)", wishlist);
             Assert.Contains("- Lemonade", wishlist);
 
-            string moved = run.Do("tap 5");
+            string moved = run.Do("tap 6");
             Assert.DoesNotContain("Nachos", moved);
             Assert.Contains("(badge 1)", moved);
-            Assert.Contains("WISHLIST IS EMPTY", run.Do("tap 6"));
+            Assert.Contains("WISHLIST IS EMPTY", run.Do("tap 7"));
             Assert.Contains("Nachos", run.Open(new GPSCartPage()));
         }
 

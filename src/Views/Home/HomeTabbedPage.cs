@@ -12,6 +12,7 @@ namespace GarleRo.Views.Home
             Children.Add(new SeeSnapHomePage { Title = "Season Pass" });
             Children.Add(new GPSHomePage { Title = "Food Menus" });
             Children.Add(new CalendarHomePage());
+            Children.Add(new Messages.MessagesHomePage { Title = "Messages" });
         }
     }
 }
