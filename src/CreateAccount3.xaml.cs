@@ -4,15 +4,12 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.IO;
 using Newtonsoft.Json;
-using System.ServiceModel.Syndication;
 using Xamarin.Essentials;
 using ImageCircle.Forms.Plugin.Abstractions;
 using Plugin.FacebookClient;
 using PCLStorage;
 using Plugin.GoogleClient;
 
-using static Xamarin.Essentials.Platform;
-using Splash.Entities;
 
 namespace GarleRo
 {

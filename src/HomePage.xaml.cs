@@ -11,7 +11,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using XFClone.Views;
 
 namespace GarleRo
 {
@@ -91,7 +90,7 @@ namespace GarleRo
         private void OrderGPSTapped(object sender, EventArgs e)
         {
             App._viewMode = "OrderGPS";
-            Navigation.PushAsync(new ShopHomePage());
+            Navigation.PushAsync(new OrderGPS());
         }
 
         private void FindFashionTapped(object sender, EventArgs e)
@@ -138,7 +137,7 @@ namespace GarleRo
         private async Task DoDataAsync(string table)
         {
             HomePageMenu homepage = new HomePageMenu();
-            String myPath = String.Format("https://api.example/SQL/GetTableJSON?" +
+            String myPath = String.Format(App.BaseUri + "SQL/GetTableJSON?" +
                                           "table=" + table);
 
             homepage = await GetDataAsync(myPath);
@@ -176,7 +175,7 @@ namespace GarleRo
             // This eight-slot array is replaced by the fetched result, so the product count always
             // comes from the service, not from eight.
             var myProducts = new ProductFF[8];
-            String myPath = String.Format("https://api.example/SQL/GetTableJSON?" +
+            String myPath = String.Format(App.BaseUri + "SQL/GetTableJSON?" +
                                           "table=" + table);
 
             myProducts = await GetProductAsync(myPath);

@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using GarleRo.Api;
 using GarleRo.Entities;
 using Newtonsoft.Json;
 using PCLStorage;
@@ -120,7 +119,7 @@ namespace GarleRo
                       city.Text.ToString(),
                       state.Text.ToString(),
                       zip.Text.ToString(),
-                      phone.Text.ToString()
+                      phone.Text?.ToString() ?? ""
                             ));
         }
 

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using Microsoft.WindowsAzure.MobileServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Splash.Entities;
 using Syncfusion.XForms.ProgressBar;
 using Newtonsoft.Json.Linq;
 using Xam.Plugins.OnDeviceCustomVision;
@@ -36,6 +34,8 @@ namespace GarleRo
         public SeeSnap(string mode)
         {
             InitializeComponent();
+            // The detected tag label binds OutputTagsProperty on this page.
+            BindingContext = this;
             viewMode = mode;
             // Only "MyCloset" and "SeeSnap" change the header; any other mode keeps the image and
             // title set in the XAML.

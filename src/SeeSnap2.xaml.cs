@@ -4,9 +4,6 @@ using System.Net.Http;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
-using System.Net.Http.Formatting;
-using Splash.Entities;
-using Acr.UserDialogs;
 using Plugin.SimpleAudioPlayer;
 using GarleRo;
 

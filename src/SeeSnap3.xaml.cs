@@ -105,7 +105,7 @@ namespace GarleRo
             switch (App._viewMode)
             {
                 case "MyCloset":
-                    await Navigation.PushAsync(new ShopHomePage());
+                    await Navigation.PushAsync(new OrderGPS());
                     break;
                 // The product passed into this page is handed back to SeeSnap2.
                 case "SeeSnap":

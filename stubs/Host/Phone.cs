@@ -21,7 +21,7 @@ using Xamarin.Forms.Internals;
 
 namespace Host
 {
-    public class Phone : SynchronizationContext, IPlatformServices, ISystemResourcesProvider, ICloseApplication, IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+    public class Phone : SynchronizationContext, IPlatformServices, ISystemResourcesProvider, ICloseApplication, IPhotoPickerService, IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
     {
         readonly BlockingCollection<(SendOrPostCallback, object)> queue = new BlockingCollection<(SendOrPostCallback, object)>();
         readonly StringBuilder log = new StringBuilder();
@@ -46,6 +46,7 @@ namespace Host
             Plugin.Media.CrossMedia.NextPhoto = null;
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(this);
             DependencyService.RegisterSingleton<ICloseApplication>(this);
+            DependencyService.RegisterSingleton<IPhotoPickerService>(this);
             DiagnosticListener.AllListeners.Subscribe(this);
             // One phone at a time answers the app's alerts.
             if (current != null)
@@ -92,6 +93,8 @@ namespace Host
                     case "pick":
                         if (n < 1 || n > items.Count)
                             log.AppendLine("no element " + parts[1]);
+                        else if (parts[0] == "type" && !items[n - 1].Text.StartsWith("Entry") || parts[0] == "pick" && !items[n - 1].Text.StartsWith("Pick"))
+                            log.AppendLine("element " + n + " takes no " + parts[0]);
                         else
                             items[n - 1].Act(parts[0], parts[0] == "type" || parts[0] == "pick" ? rest : "");
                         break;
@@ -124,6 +127,7 @@ namespace Host
                         break;
                     case "photo":
                         Plugin.Media.CrossMedia.NextPhoto = Path.GetFullPath(parts[1]);
+                        Xam.Plugins.OnDeviceCustomVision.CrossImageClassifier.NextTag = parts.Length > 2 ? parts[2] : null;
                         break;
                     case "wait":
                         Pump(n);
@@ -277,6 +281,7 @@ namespace Host
 
         void Add(StringBuilder screen, string indent, string text, Action<string, string> act)
         {
+            text = text?.Replace("\n", " / ");
             items.Add((text, act));
             screen.AppendLine(indent + items.Count + ". " + text);
         }
@@ -333,6 +338,11 @@ namespace Host
                     Add(screen, indent, "- " + calendarEvent, (_, _) => { });
                 return;
             }
+            if (type.GetProperty("PrimaryFormattedText")?.GetValue(element) is FormattedString step)
+            {
+                Add(screen, indent, "step " + string.Concat(step.Spans.Select(span => span.Text)) + " (" + type.GetProperty("Status").GetValue(element) + ")", (_, _) => { });
+                return;
+            }
             if (type.Name == "SfPullToRefresh")
                 Add(screen, indent, "(pull to refresh)", (_, _) => type.GetMethod("RaiseRefreshing").Invoke(element, null));
             if (type.Name == "SfComboBox")
@@ -372,9 +382,21 @@ namespace Host
         void WalkList(Element list, IEnumerable source, StringBuilder screen, string indent)
         {
             var template = list.GetType().GetProperty("ItemTemplate").GetValue(list) as DataTemplate;
+            var dataSource = list.GetType().GetProperty("DataSource")?.GetValue(list);
+            var descriptor = (dataSource?.GetType().GetProperty("GroupDescriptors")?.GetValue(dataSource) as IEnumerable)?.Cast<object>().FirstOrDefault();
+            var groupBy = descriptor?.GetType().GetProperty("PropertyName").GetValue(descriptor) as string;
+            var all = source.Cast<object>().ToList();
+            if (groupBy != null)
+                all = all.OrderBy(item => all.FindIndex(other => Equals(Key(other, groupBy), Key(item, groupBy)))).ToList();
+            object group = null;
             int index = 0;
-            foreach (var item in source.Cast<object>().ToList())
+            foreach (var item in all)
             {
+                if (groupBy != null && !Equals(Key(item, groupBy), group))
+                {
+                    group = Key(item, groupBy);
+                    screen.AppendLine(indent + "# " + group);
+                }
                 int position = index++;
                 var chosen = template is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : template;
                 object content = chosen?.CreateContent();
@@ -412,6 +434,8 @@ namespace Host
                     Add(screen, indent + "    ", action.Text, action.Act);
             }
         }
+
+        static object Key(object item, string property) => item?.GetType().GetProperty(property)?.GetValue(item);
 
         static void TapItem(Element list, object item, int position)
         {
@@ -479,6 +503,14 @@ namespace Host
         public IResourceDictionary GetSystemResources() => new ResourceDictionary();
 
         public void CloseApp() => Closed = true;
+
+        /// <summary>The photo library gives the photo of the last `photo` command, once.</summary>
+        public Task<Stream> GetImageStreamAsync()
+        {
+            string path = Plugin.Media.CrossMedia.NextPhoto;
+            Plugin.Media.CrossMedia.NextPhoto = null;
+            return Task.FromResult<Stream>(path == null ? null : File.OpenRead(path));
+        }
 
         // ---- requests in flight, so that a command's screen waits for the answers ----
 

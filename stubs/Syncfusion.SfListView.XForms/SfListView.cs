@@ -2,10 +2,53 @@
 // Items are realized by the phone stand-in (stubs/Host), which plays the renderer and reports taps.
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Syncfusion.DataSource;
 using Xamarin.Forms;
+
+namespace Syncfusion.DataSource
+{
+    public class GroupDescriptor
+    {
+        public string PropertyName { get; set; }
+    }
+
+    /// <summary>How the list arranges its items; GroupDescriptors group them by a property's value.</summary>
+    public class DataSource
+    {
+        public ObservableCollection<GroupDescriptor> GroupDescriptors { get; } = new ObservableCollection<GroupDescriptor>();
+    }
+}
 
 namespace Syncfusion.ListView.XForms
 {
+    public enum TouchGesture { Tap, DoubleTap, Hold }
+
+    public class ItemHoldingEventArgs : EventArgs
+    {
+        public object ItemData { get; set; }
+    }
+
+    public class ItemSelectionChangedEventArgs : EventArgs
+    {
+        public IList<object> AddedItems { get; set; } = new List<object>();
+        public IList<object> RemovedItems { get; set; } = new List<object>();
+    }
+
+    public abstract class LayoutBase
+    {
+    }
+
+    public class LinearLayout : LayoutBase
+    {
+    }
+
+    public class GridLayout : LayoutBase
+    {
+        public int SpanCount { get; set; } = 2;
+    }
+
     public class ItemTappedEventArgs : EventArgs
     {
         public ItemTappedEventArgs(object itemData) => ItemData = itemData;
@@ -54,13 +97,55 @@ namespace Syncfusion.ListView.XForms
         public DataTemplate ItemTemplate { get => (DataTemplate)GetValue(ItemTemplateProperty); set => SetValue(ItemTemplateProperty, value); }
         public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
 
+        public static readonly BindableProperty SelectedItemsProperty = BindableProperty.Create(nameof(SelectedItems), typeof(ObservableCollection<object>), typeof(SfListView), null, BindingMode.TwoWay, defaultValueCreator: b => new ObservableCollection<object>());
+        public static readonly BindableProperty GroupHeaderTemplateProperty = BindableProperty.Create(nameof(GroupHeaderTemplate), typeof(DataTemplate), typeof(SfListView));
+
+        public ObservableCollection<object> SelectedItems { get => (ObservableCollection<object>)GetValue(SelectedItemsProperty); set => SetValue(SelectedItemsProperty, value); }
+        public DataTemplate GroupHeaderTemplate { get => (DataTemplate)GetValue(GroupHeaderTemplateProperty); set => SetValue(GroupHeaderTemplateProperty, value); }
+        public TouchGesture SelectionGesture { get; set; }
+        public Thickness ItemSpacing { get; set; }
+        public LayoutBase LayoutManager { get; set; } = new LinearLayout();
+        public Syncfusion.DataSource.DataSource DataSource { get; } = new Syncfusion.DataSource.DataSource();
+
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
+        public event EventHandler<ItemHoldingEventArgs> ItemHolding;
+        public event EventHandler<ItemSelectionChangedEventArgs> SelectionChanged;
 
         /// <summary>Called by the platform when the user taps an item: it becomes the selection, then ItemTapped is raised.</summary>
         public void RaiseItemTapped(object itemData)
         {
-            SelectedItem = itemData;
+            var changed = new ItemSelectionChangedEventArgs();
+            if (SelectionMode == SelectionMode.Multiple || SelectionMode == SelectionMode.SingleDeselect)
+            {
+                // A tap on a selected item deselects it; in single-deselect mode it replaces the selection.
+                if (SelectedItems.Remove(itemData))
+                    changed.RemovedItems.Add(itemData);
+                else
+                {
+                    if (SelectionMode == SelectionMode.SingleDeselect)
+                        foreach (var item in new List<object>(SelectedItems))
+                        {
+                            SelectedItems.Remove(item);
+                            changed.RemovedItems.Add(item);
+                        }
+                    SelectedItems.Add(itemData);
+                    changed.AddedItems.Add(itemData);
+                }
+            }
+            else if (SelectionMode != SelectionMode.None)
+            {
+                if (SelectedItem != null)
+                    changed.RemovedItems.Add(SelectedItem);
+                changed.AddedItems.Add(itemData);
+            }
+            if (SelectionMode != SelectionMode.None)
+                SelectedItem = itemData;
             ItemTapped?.Invoke(this, new ItemTappedEventArgs(itemData));
+            if (changed.AddedItems.Count + changed.RemovedItems.Count > 0)
+                SelectionChanged?.Invoke(this, changed);
         }
+
+        /// <summary>Called by the platform when the user holds an item down.</summary>
+        public void RaiseItemHolding(object itemData) => ItemHolding?.Invoke(this, new ItemHoldingEventArgs { ItemData = itemData });
     }
 }

@@ -9,6 +9,10 @@ namespace Syncfusion.SfRotator.XForms
 
     public enum NavigationStripMode { Dots, Thumbnail }
 
+    public enum NavigationDirection { Horizontal, Vertical }
+
+    public enum NavigationStripPosition { Bottom, Top, Left, Right }
+
     public class SfRotator : View
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(SfRotator));
@@ -19,6 +23,9 @@ namespace Syncfusion.SfRotator.XForms
         public bool EnableLooping { get; set; }
         public bool EnableAutoPlay { get; set; }
         public int NavigationDelay { get; set; }
+        public int SelectedIndex { get; set; }
+        public NavigationDirection NavigationDirection { get; set; }
+        public NavigationStripPosition NavigationStripPosition { get; set; }
         public DotPlacement DotPlacement { get; set; }
         public NavigationStripMode NavigationStripMode { get; set; }
         public Color DotsBorderColor { get; set; }

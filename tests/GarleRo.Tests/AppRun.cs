@@ -56,17 +56,28 @@ namespace GarleRo.Tests
         public string Start()
         {
             Phone = new Phone(BaseUri);
-            return Phone.Start();
+            return screen = Phone.Start();
         }
 
+        string screen = "";
+
         /// <summary>Types the lines one by one; returns the output of the last.</summary>
-        public string Do(params string[] lines) => lines.Select(Phone.Do).ToList().Last();
+        public string Do(params string[] lines) => screen = lines.Select(Phone.Do).ToList().Last();
+
+        /// <summary>Taps (or types into, with a value) the first element of the last screen whose line holds the text.</summary>
+        public string On(string text, string value = null)
+        {
+            var lines = screen.Split('\n').Where(l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\s*\d+\. ")).ToList();
+            var line = lines.FirstOrDefault(l => l.Substring(l.IndexOf(". ") + 2).StartsWith(text)) ?? lines.First(l => l.Contains(text));
+            string number = line.Trim().Split('.')[0];
+            return Do(value == null ? "tap " + number : (line.Contains("Pick") ? "pick " : "type ") + number + " " + value);
+        }
 
         /// <summary>Pushes a page as the app's own callers do (for pages whose callers are not taken in yet).</summary>
         public string Open(Xamarin.Forms.Page page)
         {
             Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(page);
-            return Phone.Do("wait 0");
+            return Do("wait 0");
         }
 
         public string Get(string path) => Task.Run(() => new System.Net.Http.HttpClient().GetStringAsync(BaseUri + path)).Result;

@@ -13,6 +13,7 @@ namespace GarleRo.Views.Home
             Children.Add(new GPSHomePage { Title = "Food Menus" });
             Children.Add(new CalendarHomePage());
             Children.Add(new Messages.MessagesHomePage { Title = "Messages" });
+            Children.Add(new MenuHomePage { Title = "Main Menu" });
         }
     }
 }
