@@ -6,6 +6,12 @@ namespace GarleRo.DataService
 {
     public interface ICatalogDataService
     {
+        Task<List<Product>> GetProductsAsync(int subCategoryId);
+    }
+
+    public interface ICategoryDataService
+    {
+        Task<List<Category>> GetCategoriesAsync();
     }
 
     public interface IGPSCatalogDataService : ICatalogDataService

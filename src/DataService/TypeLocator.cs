@@ -11,6 +11,7 @@ namespace GarleRo.DataService
         {
             var builder = new ContainerBuilder();
             builder.RegisterType<MockDataService.UserDataService>().As<IUserDataService>().SingleInstance();
+            builder.RegisterType<MockDataService.CategoryDataService>().As<ICategoryDataService>().SingleInstance();
             builder.RegisterType<GPSHomeDataService>().As<IGPSHomeDataService>().As<IProductHomeDataService>().SingleInstance();
             builder.RegisterType<MockDataService.CatalogDataService>().As<ICatalogDataService>().As<IGPSCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();
             builder.RegisterType<MockDataService.CartDataService>().As<ICartDataService>().As<IGPSCartDataService>().As<IClosetCartDataService>().SingleInstance();

@@ -1,15 +1,31 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using GarleRo.DataService;
 using GarleRo.ShoppingCart.Models;
+using Newtonsoft.Json;
 
 namespace GarleRo.MockDataService
 {
     public class CatalogDataService : IGPSCatalogDataService, IClosetCatalogDataService
     {
+        /// <summary>The products of a sub-category, from the mock products.</summary>
+        public Task<List<Product>> GetProductsAsync(int subCategoryId) =>
+            Task.FromResult(new GPSProductHomeDataService().DataService.OfferProducts.Where(p => p.SubCategoryId == subCategoryId).ToList());
+
         /// <summary>The products the user looked at lately: none are recorded in mock mode.</summary>
         public Task<List<Product>> GetRecentProductsAsync(int userId) => Task.FromResult(new List<Product>());
+    }
+
+    /// <summary>The catalog's categories, from the mock data.</summary>
+    public class CategoryDataService : ICategoryDataService
+    {
+        public Task<List<Category>> GetCategoriesAsync()
+        {
+            using var reader = new StreamReader(typeof(App).Assembly.GetManifestResourceStream("GarleRo.MockData.categories.json"));
+            return Task.FromResult(JsonConvert.DeserializeObject<List<Category>>(reader.ReadToEnd()));
+        }
     }
 
     /// <summary>The cart, kept for the run.</summary>

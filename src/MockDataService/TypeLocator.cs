@@ -12,6 +12,7 @@ namespace GarleRo.MockDataService
         {
             var builder = new ContainerBuilder();
             builder.RegisterType<UserDataService>().As<IUserDataService>().SingleInstance();
+            builder.RegisterType<CategoryDataService>().As<ICategoryDataService>().SingleInstance();
             builder.RegisterType<GPSHomeDataService>().As<IGPSHomeDataService>().SingleInstance();
             builder.RegisterType<GPSProductHomeDataService>().As<IProductHomeDataService>().As<IGPSProductHomeDataService>().SingleInstance();
             builder.RegisterType<CatalogDataService>().As<ICatalogDataService>().As<IGPSCatalogDataService>().As<IClosetCatalogDataService>().SingleInstance();

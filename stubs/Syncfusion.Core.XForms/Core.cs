@@ -45,6 +45,24 @@ namespace Syncfusion.XForms.Core
     }
 }
 
+namespace Syncfusion.XForms.Core
+{
+    /// <summary>A whole number chosen by idiom and orientation; the phone stand-in is held upright.</summary>
+    public class OnPlatformOrientationIntValue : IMarkupExtension<int>
+    {
+        public int PhonePortrait { get; set; }
+        public int PhoneLandscape { get; set; }
+        public int TabletPortrait { get; set; }
+        public int TabletLandscape { get; set; }
+        public int Desktop { get; set; }
+
+        public int ProvideValue(IServiceProvider serviceProvider) =>
+            Device.Idiom == TargetIdiom.Tablet ? TabletPortrait : Device.Idiom == TargetIdiom.Desktop ? Desktop : PhonePortrait;
+
+        object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);
+    }
+}
+
 namespace Syncfusion.XForms.Graphics
 {
     public class SfGradientStop : Element

@@ -14,6 +14,8 @@ namespace GarleRo.Behaviors.Catalog
             var cartDataService = Resolve<ICartDataService>();
             if (page is WishlistPage)
                 page.BindingContext = new WishlistViewModel(Resolve<IWishlistDataService>(), cartDataService);
+            else if (page is Views.Catalog.CatalogListPage)
+                page.BindingContext = new ViewModels.Catalog.CatalogPageViewModel(Resolve<ICatalogDataService>(), cartDataService);
             else
                 page.BindingContext = new CartPageViewModel(cartDataService);
             page.Appearing += Page_Appearing;
@@ -30,6 +32,7 @@ namespace GarleRo.Behaviors.Catalog
             var context = ((Page)sender).BindingContext;
             (context as CartPageViewModel)?.Refresh();
             (context as WishlistViewModel)?.Refresh();
+            (context as ViewModels.Catalog.CatalogPageViewModel)?.UpdateCartItemCount();
         }
 
         static T Resolve<T>() => App.MockDataService ? MockDataService.TypeLocator.Resolve<T>() : DataService.TypeLocator.Resolve<T>();

@@ -45,6 +45,15 @@ namespace GarleRo.ShoppingCart.Models
         public string Image { get; set; }
     }
 
+    /// <summary>A category of the catalog and the sub-categories its tiles show.</summary>
+    public class Category
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public string Icon { get; set; }
+        public List<Category> SubCategories { get; set; }
+    }
+
     public class Banner
     {
         public string BannerImage { get; set; }

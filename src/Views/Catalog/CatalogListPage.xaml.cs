@@ -7,13 +7,10 @@ using System.Reflection;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
-using Acr.UserDialogs;
-using GarleRo.Services;
 using GarleRo.Behaviors;
 using GarleRo.Behaviors.Catalog;
 using GarleRo.Controls;
 using GarleRo.Converters;
-using Splash.LogService;
 using Syncfusion.ListView.XForms;
 using Syncfusion.SfBusyIndicator.XForms;
 using Syncfusion.XForms.BadgeView;
@@ -25,6 +22,10 @@ namespace GarleRo.Views.Catalog
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CatalogListPage : ContentPage
 	{
+		private CatalogListPage catalogListPage;
+		private SfListView ListViewList;
+		private SfBusyIndicator busyindicator;
+
 		public CatalogListPage()
 		{
 			InitializeComponent();
@@ -141,6 +142,25 @@ namespace GarleRo.Views.Catalog
 		/// Looks up the page's own dictionary first, then falls back to application resources; the
 		/// fallback indexer throws when the key exists in neither.
 		/// </summary>
+		/// <summary>A product's card: its picture, name and price.</summary>
+		private sealed class hp
+		{
+			internal object[] parentValues;
+			internal CatalogListPage root;
+
+			internal object LoadDataTemplate()
+			{
+				var image = new Image { HeightRequest = 120, Aspect = Aspect.AspectFit };
+				image.SetBinding(Image.SourceProperty, "PreviewImage");
+				var name = new Label { FontSize = 14 };
+				name.SetBinding(Label.TextProperty, "Name");
+				var price = new Label { FontSize = 14 };
+				price.SetBinding(Label.TextProperty, new Binding("DiscountPrice", stringFormat: "${0:0.00}"));
+				price.SetDynamicResource(Label.TextColorProperty, "PrimaryColor");
+				return new StackLayout { Padding = 8, Children = { image, name, price } };
+			}
+		}
+
 		private object GetStaticResource(string key)
 		{
 			if (Resources != null && Resources.TryGetValue(key, out var value))

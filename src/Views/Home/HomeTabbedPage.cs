@@ -14,6 +14,7 @@ namespace GarleRo.Views.Home
             Children.Add(new CalendarHomePage());
             Children.Add(new Messages.MessagesHomePage { Title = "Messages" });
             Children.Add(new MenuHomePage { Title = "Main Menu" });
+            Children.Add(new ProductHomePage { Title = "Products" });
         }
     }
 }
