@@ -75,13 +75,13 @@ namespace GarleRo
         private async void Continue_Clicked(object sender, EventArgs e)
         {
 
-            if (email.Text == null)
+            if (string.IsNullOrEmpty(email.Text))
             {
 
                 await DisplayAlert("GarleRo", "Please enter your email address.", "OK");
                 return;
             }
-            if (fullname.Text == null)
+            if (string.IsNullOrEmpty(fullname.Text))
             {
 
                 await DisplayAlert("GarleRo", "Please enter your full name.", "OK");
@@ -129,7 +129,7 @@ namespace GarleRo
             
             UserFF user = new UserFF();
 
-            user = await GetUserAsync(string.Format("http://api.example/api/SQL/GetUser?id=" + id.ToString()));
+            user = await GetUserAsync(string.Format(App.BaseUri + "api/SQL/GetUser?id=" + id.ToString()));
 
             email.Text = user.Email;
             fullname.Text = user.FullName;

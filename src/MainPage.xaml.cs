@@ -102,7 +102,7 @@ namespace GarleRo
 			};
 
 			ff_user = await GetUserAsync(String.Format(
-				"http://login-service.example/api/SQL/Login?email=" + Uri.EscapeDataString(email) + "&password=" + Uri.EscapeDataString(password)));
+				App.BaseUri + "api/SQL/Login?email=" + Uri.EscapeDataString(email) + "&password=" + Uri.EscapeDataString(password)));
 
 			if (ff_user.Id != -1)
 			{

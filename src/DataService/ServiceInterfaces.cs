@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 using GarleRo.ShoppingCart.Models;
 
@@ -75,5 +77,13 @@ namespace GarleRo.DataService
 
     public interface IGPSWishlistDataService : IWishlistDataService
     {
+    }
+
+    /// <summary>The device's photo library: each picture it finds is reported by OnMediaAssetLoaded.</summary>
+    public interface IMediaService
+    {
+        event EventHandler<MediaEventArgs> OnMediaAssetLoaded;
+
+        Task RetrieveMediaAssetsAsync(CancellationToken cancellationToken);
     }
 }

@@ -75,6 +75,44 @@ public static class BackendApp
             }
         });
 
+        // Accounts: the wizard's and the sign-up page's registration, and the flat user object of the older login.
+        JsonObject Flat(JsonObject? user) => user?.DeepClone().AsObject() ?? new JsonObject { ["id"] = -1 };
+        app.MapGet("/api/SQL/Login", (string email, string password) =>
+        {
+            lock (data)
+                return Results.Text(Flat(Table("users").OfType<JsonObject>().FirstOrDefault(u => (string?)u["email"] == email && (string?)u["password"] == password)).ToJsonString(), "application/json");
+        });
+        app.MapGet("/api/SQL/GetUser", (int id) =>
+        {
+            lock (data)
+                return Results.Text(Flat(User(id)).ToJsonString(), "application/json");
+        });
+        app.MapPost("/Splash/AddUser", (JsonObject posted) =>
+        {
+            lock (data)
+            {
+                var users = Table("users");
+                string? email = ((string?)posted["Email"])?.ToLowerInvariant();
+                var user = users.OfType<JsonObject>().FirstOrDefault(u => (string?)u["email"] == email);
+                if (user is null)
+                {
+                    user = new JsonObject { ["id"] = users.Select(u => Int(u?["id"])).DefaultIfEmpty(0).Max() + 1 };
+                    users.Add(user);
+                }
+                user["full_name"] = (string?)posted["FullName"];
+                user["email"] = email;
+                user["phone"] = (string?)posted["Phone"];
+                user["address_1"] = (string?)posted["Address1"];
+                user["address_2"] = (string?)posted["Address2"];
+                user["city"] = (string?)posted["City"];
+                user["state"] = (string?)posted["State"];
+                user["zipcode"] = (string?)posted["Zipcode"];
+                user["username"] = (string?)posted["Username"];
+                user["password"] = (string?)posted["Password"];
+                return Results.Ok(Int(user["id"]));
+            }
+        });
+
         // A member's photo: the backend keeps the uploaded files and names the record's image after one.
         const string imagePrefix = "https://photos-api.example/UserImages/pool1/";
         var uploads = new Dictionary<string, byte[]>();

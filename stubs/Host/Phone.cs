@@ -21,7 +21,7 @@ using Xamarin.Forms.Internals;
 
 namespace Host
 {
-    public class Phone : SynchronizationContext, IPlatformServices, ISystemResourcesProvider, ICloseApplication, IPhotoPickerService, IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+    public class Phone : SynchronizationContext, IPlatformServices, ISystemResourcesProvider, ICloseApplication, IPhotoPickerService, GarleRo.DataService.IMediaService, IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
     {
         readonly BlockingCollection<(SendOrPostCallback, object)> queue = new BlockingCollection<(SendOrPostCallback, object)>();
         readonly StringBuilder log = new StringBuilder();
@@ -31,6 +31,7 @@ namespace Host
         TaskCompletionSource<bool> pendingAlert;
         (string Accept, string Cancel) pendingButtons;
         int requestsInFlight;
+        readonly List<string> photos = new List<string>();
         bool inItem;
         View scanner;
         static Phone current;
@@ -47,6 +48,7 @@ namespace Host
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(this);
             DependencyService.RegisterSingleton<ICloseApplication>(this);
             DependencyService.RegisterSingleton<IPhotoPickerService>(this);
+            DependencyService.RegisterSingleton<GarleRo.DataService.IMediaService>(this);
             DiagnosticListener.AllListeners.Subscribe(this);
             // One phone at a time answers the app's alerts.
             if (current != null)
@@ -127,6 +129,7 @@ namespace Host
                         break;
                     case "photo":
                         Plugin.Media.CrossMedia.NextPhoto = Path.GetFullPath(parts[1]);
+                        photos.Add(Plugin.Media.CrossMedia.NextPhoto);
                         Xam.Plugins.OnDeviceCustomVision.CrossImageClassifier.NextTag = parts.Length > 2 ? parts[2] : null;
                         break;
                     case "wait":
@@ -297,6 +300,9 @@ namespace Host
             {
                 case Label label:
                     string text = label.FormattedText != null ? string.Concat(label.FormattedText.Spans.Select(s => s.Text)) : label.Text;
+                    var spanTap = label.FormattedText?.Spans.SelectMany(span => span.GestureRecognizers.OfType<TapGestureRecognizer>()).FirstOrDefault();
+                    if (tap == null && spanTap != null)
+                        tap = (_, _) => Tap(spanTap, label);
                     if (!string.IsNullOrEmpty(text))
                         Add(screen, indent, text, tap ?? ((_, _) => { }));
                     return;
@@ -503,6 +509,19 @@ namespace Host
         public IResourceDictionary GetSystemResources() => new ResourceDictionary();
 
         public void CloseApp() => Closed = true;
+
+        public event EventHandler<MediaEventArgs> OnMediaAssetLoaded;
+
+        /// <summary>The photo library holds the photos given so far, each reported in turn.</summary>
+        public Task RetrieveMediaAssetsAsync(CancellationToken cancellationToken)
+        {
+            foreach (var photo in photos)
+            {
+                cancellationToken.ThrowIfCancellationRequested();
+                OnMediaAssetLoaded?.Invoke(this, new MediaEventArgs(new MediaAssest { PreviewPath = photo, IsSelectable = true }));
+            }
+            return Task.CompletedTask;
+        }
 
         /// <summary>The photo library gives the photo of the last `photo` command, once.</summary>
         public Task<Stream> GetImageStreamAsync()

@@ -44,8 +44,6 @@ namespace GarleRo.ViewModels.Forms
             }
         }
 
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-
         public LoginViewModel()
         {
 

@@ -59,6 +59,7 @@ namespace GarleRo.ViewModels.Forms
         public SignUpPageViewModel(IUserDataService userDataService, IMediaService mediaService)
         {
             this.mediaService = mediaService; 
+            mediaService.OnMediaAssetLoaded += OnMediaAssetLoaded;
             MediaAssets = new ObservableCollection<MediaAssest>();
             // Registers MediaAssets so Xamarin.Forms reads it through
             // ObservableCollectionCallback. This lets items be added off the UI thread while bound
@@ -407,7 +408,7 @@ namespace GarleRo.ViewModels.Forms
 		private static async Task AddUserAsync(string email, string fullname, string password, string address, string phone)
 		{
 			HttpClient client = new HttpClient();
-			client.BaseAddress = new Uri("https://signup-service.example/");
+			client.BaseAddress = new Uri(App.BaseUri);
 			client.DefaultRequestHeaders.Accept.Clear();
 			client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 

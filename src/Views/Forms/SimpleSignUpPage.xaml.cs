@@ -1,9 +1,41 @@
 namespace GarleRo.Views.Forms
 {
+	using System;
+	using GarleRo.DataService;
+	using GarleRo.ViewModels.Forms;
 	using Xamarin.Forms;
+	using Xamarin.Forms.Xaml;
 
+	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SimpleSignUpPage : ContentPage
 	{
+		public SimpleSignUpPage()
+		{
+			InitializeComponent();
+			var userDataService = App.MockDataService ? MockDataService.TypeLocator.Resolve<IUserDataService>() : DataService.TypeLocator.Resolve<IUserDataService>();
+			BindingContext = new SignUpPageViewModel(userDataService, DependencyService.Get<IMediaService>());
+			BindableLayout.SetItemTemplate(MediaStrip, CreateImageTemplate());
+		}
+
+		protected override async void OnAppearing()
+		{
+			base.OnAppearing();
+			await ((SignUpPageViewModel)BindingContext).LoadMediaAssets();
+		}
+
+		protected override void OnDisappearing()
+		{
+			((SignUpPageViewModel)BindingContext).CancelMediaAssests();
+			base.OnDisappearing();
+		}
+
+		/// <summary>A picture of the strip was tapped: the view model's ItemTappedCommand gets it.</summary>
+		private void imageTapped(object sender, EventArgs e)
+		{
+			var picture = ((TappedEventArgs)e).Parameter;
+			((SignUpPageViewModel)BindingContext).ItemTappedCommand?.Execute(picture);
+		}
+
 		#region Templates
 
 		/// <summary>
