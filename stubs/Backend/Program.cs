@@ -42,6 +42,18 @@ public static class BackendApp
             }
         });
 
+        // The live catalog: the products on offer and the banners.
+        app.MapGet("/products/offer", () =>
+        {
+            lock (data)
+                return Results.Text(Table("products").ToJsonString(), "application/json");
+        });
+        app.MapGet("/products/banner", () =>
+        {
+            lock (data)
+                return Results.Text(Table("banners").ToJsonString(), "application/json");
+        });
+
         // The member cards, as products (the mock catalog's api/Product).
         app.MapGet("/api/Product", () =>
         {

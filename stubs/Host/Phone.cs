@@ -38,8 +38,10 @@ namespace Host
 
         public bool Closed { get; private set; }
 
-        public Phone(string backend)
+        public Phone(string backend, bool live = false)
         {
+            App.MockDataService = !live;
+            Xamarin.Essentials.Connectivity.Restart();
             App.BaseUri = backend.EndsWith("/") ? backend : backend + "/";
             SetSynchronizationContext(this);
             Device.PlatformServices = this;
@@ -131,6 +133,10 @@ namespace Host
                         Plugin.Media.CrossMedia.NextPhoto = Path.GetFullPath(parts[1]);
                         photos.Add(Plugin.Media.CrossMedia.NextPhoto);
                         Xam.Plugins.OnDeviceCustomVision.CrossImageClassifier.NextTag = parts.Length > 2 ? parts[2] : null;
+                        break;
+                    case "offline":
+                    case "online":
+                        Xamarin.Essentials.Connectivity.SetNetworkAccess(parts[0] == "online" ? Xamarin.Essentials.NetworkAccess.Internet : Xamarin.Essentials.NetworkAccess.None);
                         break;
                     case "wait":
                         Pump(n);

@@ -11,7 +11,7 @@ namespace Host
             for (int i = 0; i + 1 < args.Length; i++)
                 if (args[i] == "--backend")
                     backend = args[i + 1];
-            var phone = new Phone(backend);
+            var phone = new Phone(backend, Array.IndexOf(args, "--live") >= 0);
             Console.Write(phone.Start());
             string line;
             while (!phone.Closed && (line = Console.ReadLine()) != null)

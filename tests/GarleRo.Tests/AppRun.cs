@@ -53,9 +53,9 @@ namespace GarleRo.Tests
         public string Read(string file) => File.ReadAllText(Path.Combine(Folder, file));
 
         /// <summary>Starts the app; returns the first screen.</summary>
-        public string Start()
+        public string Start(bool live = false)
         {
-            Phone = new Phone(BaseUri);
+            Phone = new Phone(BaseUri, live);
             return screen = Phone.Start();
         }
 
