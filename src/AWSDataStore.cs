@@ -18,7 +18,7 @@ namespace GarleRo
             string fieldVal = String.Empty;
 
 
-            var uri = string.Format($"https://data-service.example/SQL/GetTableJSON?table=" + table);
+            var uri = string.Format(App.BaseUri + "SQL/GetTableJSON?table=" + table);
             HttpResponseMessage response = await client.GetAsync(uri);
             if (response.IsSuccessStatusCode)
             {

@@ -53,4 +53,9 @@ namespace GarleRo
     {
         public Data Data { get; set; }
     }
+
+    /// <summary>The picture behind a profile.</summary>
+    public class Data
+    {
+    }
 }

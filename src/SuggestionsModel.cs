@@ -38,4 +38,9 @@ namespace GarleRo
     {
         public string thumbnailUrl { get; set; }
     }
+
+    /// <summary>One suggestion of a pivot.</summary>
+    public class Suggestion
+    {
+    }
 }

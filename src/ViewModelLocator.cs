@@ -1,10 +1,6 @@
-using GarleRo.AzureManager;
 using GarleRo.DataService;
-using GarleRo.Services.ModelServices;
 using GarleRo.ShoppingCart.BackupServices;
-using GarleRo.ShoppingCart.HockeyApp;
 using Autofac;
-using GarleRo.Factories;
 
 namespace GarleRo;
 

@@ -54,6 +54,13 @@ public static class BackendApp
                 return Results.Text(Table("banners").ToJsonString(), "application/json");
         });
 
+        // The club's recent photo posts, as the photo-sharing API answers them.
+        app.MapGet("/v1/users/self/media/recent/", (string access_token, int count) =>
+        {
+            lock (data)
+                return Results.Text(new JsonObject { ["data"] = new JsonArray(Table("media").Take(count).Select(m => m!.DeepClone()).ToArray()), ["meta"] = new JsonObject { ["code"] = 200 } }.ToJsonString(), "application/json");
+        });
+
         // The member cards, as products (the mock catalog's api/Product).
         app.MapGet("/api/Product", () =>
         {

@@ -15,5 +15,20 @@ namespace GarleRo.Views.Detail
             // Without this call the dictionary stays empty and no styles resolve.
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Builds the visual tree for a control template: the ContentPresenter shows whatever
+        /// content the templated page supplies.
+        /// </summary>
+        private object LoadDataTemplate()
+        {
+            ContentPresenter contentPresenter = new ContentPresenter();
+            ScrollView scrollView = new ScrollView();
+            // The scroll bar stays hidden while vertical scrolling still works.
+            scrollView.VerticalScrollBarVisibility = ScrollBarVisibility.Never;
+            scrollView.Content = contentPresenter;
+
+            return scrollView;
+        }
     }
 }
