@@ -17,6 +17,15 @@ public static class BackendApp
         JsonArray Table(string name) => data[name] as JsonArray ?? new JsonArray();
         int Int(JsonNode? node) => node is null ? 0 : int.Parse(node.ToString());
         JsonObject? User(int id) => Table("users").OfType<JsonObject>().FirstOrDefault(u => Int(u["id"]) == id);
+        // A member as the app's product card: its photo is the card's picture.
+        JsonNode MemberCard(JsonObject m) => new JsonObject
+        {
+            ["ID"] = Int(m["id"]),
+            ["Name"] = (string?)m["name"],
+            ["PreviewImage"] = (string?)m["image_url"],
+            ["PreviewImages"] = new JsonArray(new JsonObject { ["Image"] = (string?)m["image_url"] }),
+            ["Closet"] = "yes",
+        };
 
         app.MapGet("/Zenrevan/Login", (string username, string password) =>
         {
@@ -31,13 +40,7 @@ public static class BackendApp
         {
             lock (data)
             {
-                var members = Table("members").OfType<JsonObject>().Where(m => Int(m["user_id"]) == user).Select(m => (JsonNode)new JsonObject
-                {
-                    ["ID"] = Int(m["id"]),
-                    ["Name"] = (string?)m["name"],
-                    ["PreviewImage"] = (string?)m["image_url"],
-                    ["PreviewImages"] = new JsonArray(new JsonObject { ["Image"] = (string?)m["image_url"] }),
-                });
+                var members = Table("members").OfType<JsonObject>().Where(m => Int(m["user_id"]) == user).Select(MemberCard);
                 return Results.Text(new JsonArray(members.ToArray()).ToJsonString(), "application/json");
             }
         });
@@ -65,14 +68,7 @@ public static class BackendApp
         app.MapGet("/api/Product", () =>
         {
             lock (data)
-                return Results.Text(new JsonArray(Table("members").OfType<JsonObject>().Select(m => (JsonNode)new JsonObject
-                {
-                    ["ID"] = Int(m["id"]),
-                    ["Name"] = (string?)m["name"],
-                    ["PreviewImage"] = (string?)m["image_url"],
-                    ["PreviewImages"] = new JsonArray(new JsonObject { ["Image"] = (string?)m["image_url"] }),
-                    ["Closet"] = "yes",
-                }).ToArray()).ToJsonString(), "application/json");
+                return Results.Text(new JsonArray(Table("members").OfType<JsonObject>().Select(MemberCard).ToArray()).ToJsonString(), "application/json");
         });
 
         foreach (var prefix in new[] { "/Splash", "/SQL" })
