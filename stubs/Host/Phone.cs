@@ -149,7 +149,6 @@ namespace Host
             catch (Exception e)
             {
                 log.AppendLine("UNHANDLED " + e.GetBaseException().GetType().Name + ": " + e.GetBaseException().Message);
-                if (Environment.GetEnvironmentVariable("HOST_TRACE") != null) log.AppendLine(e.ToString());
             }
             return Settle();
         }

@@ -4,12 +4,9 @@ namespace Syncfusion.Licensing
 {
     public static class SyncfusionLicenseProvider
     {
-        public static bool IsRegistered { get; private set; }
-
         public static void RegisterLicense(string licenseKey)
         {
-            // The licence server always refuses.
-            IsRegistered = false;
+            // The licence server always refuses: the key is not kept.
         }
     }
 }

@@ -144,8 +144,5 @@ namespace Syncfusion.ListView.XForms
             if (changed.AddedItems.Count + changed.RemovedItems.Count > 0)
                 SelectionChanged?.Invoke(this, changed);
         }
-
-        /// <summary>Called by the platform when the user holds an item down.</summary>
-        public void RaiseItemHolding(object itemData) => ItemHolding?.Invoke(this, new ItemHoldingEventArgs { ItemData = itemData });
     }
 }
