@@ -1,5 +1,8 @@
 using System.Collections.ObjectModel;
+using System.Threading.Tasks;
 using System.Windows.Input;
+using Plugin.FacebookClient;
+using Plugin.GoogleClient;
 using Xamarin.Forms;
 
 namespace GarleRo
@@ -13,16 +16,37 @@ namespace GarleRo
         public Color Background { get; set; }
     }
 
-    /// <summary>The login page's social sign-in buttons. The networks' sign-in services cannot be reached here.</summary>
+    /// <summary>The login page's social sign-in buttons: each signs in with its network's client.</summary>
     public class SocialLoginPageViewModel : BaseVM
     {
-        readonly IOAuth2Service oAuth2Service;
-
         public SocialLoginPageViewModel(IOAuth2Service oAuth2Service)
         {
-            this.oAuth2Service = oAuth2Service;
             OnLoginCommand = new Command<AuthenticationNetwork>(async network =>
-                await Application.Current.MainPage.DisplayAlert("Login", network.Name + " sign-in is not available.", "OK"));
+            {
+                if (network.Name == "Facebook")
+                {
+                    var result = await CrossFacebookClient.Current.LoginAsync();
+                    await OpenHomeAsync(network, result.Succeeded, result.Message, result.UserId);
+                }
+                else
+                {
+                    var result = await CrossGoogleClient.Current.LoginAsync();
+                    await OpenHomeAsync(network, result.Succeeded, result.Message, result.UserId);
+                }
+            });
+        }
+
+        /// <summary>Opens HomePage for the network the user signed in with, or shows the network's answer.</summary>
+        static async Task OpenHomeAsync(AuthenticationNetwork network, bool succeeded, string message, string userId)
+        {
+            if (!succeeded)
+            {
+                await Application.Current.MainPage.DisplayAlert("Login", message, "OK");
+                return;
+            }
+
+            var networkAuthData = new NetworkAuthData { Id = userId, Name = network.Name, Foreground = network.Foreground, Background = network.Background.ToHex() };
+            await Application.Current.MainPage.Navigation.PushAsync(new HomePage(networkAuthData));
         }
 
         public ObservableCollection<AuthenticationNetwork> AuthenticationNetworks { get; } = new ObservableCollection<AuthenticationNetwork>

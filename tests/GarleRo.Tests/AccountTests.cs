@@ -24,6 +24,19 @@ namespace GarleRo.Tests
         }
 
         [Fact]
+        public void SocialLoginShowsTheNetworksAnswerAndStays()
+        {
+            using var run = AppRun.SignedIn();
+            run.Do("tab 6");
+            run.On("sp1d");
+            run.On("home-icon");
+            run.On("hamburgerMenu");
+            string answer = run.On("[Login with Facebook]");
+            Assert.Contains("ALERT Login: Facebook sign-in cannot be reached from this stand-in; no one was signed in.", answer);
+            Assert.Contains("== MainPage \"Login\"", answer);
+        }
+
+        [Fact]
         public void TheWizardRegistersANewUserWhoCanThenLogIn()
         {
             using var run = AppRun.SignedIn();

@@ -13,15 +13,13 @@ namespace GarleRo.Tests
         static Product Lemonade => new Product { ID = 8, Name = "Lemonade", Summary = "Fresh lemonade", ActualPrice = 3, DiscountPrice = 2.25, DiscountPercent = 25, PreviewImage = "https://images.example/lemonade.png" };
 
         [Fact]
-        public void TheDetailPageShowsTheProductAndFillsCartAndWishlist()
+        public void TheDetailPageShowsTheProductAndFillsTheCart()
         {
             using var run = AppRun.SignedIn();
             string detail = run.Open(new GPSDetailPage(Nachos));
             Assert.Contains("| Nachos  $4.50", detail);
             Assert.Contains("(badge 0)", detail);
             Assert.Contains("(badge 2)", run.Do("tap 5", "tap 5"));
-            run.Do("tap 6");
-            Assert.Contains("- Nachos | $4.50", run.Open(new WishlistPage()));
         }
 
         [Fact]
@@ -60,22 +58,26 @@ namespace GarleRo.Tests
         }
 
         [Fact]
-        public void WishedItemsMoveToTheCartOrGo()
+        public void TheMenuShowsWishedItemsWhichMoveToTheCartOrGo()
         {
             using var run = AppRun.SignedIn();
-            run.Open(new GPSDetailPage(Nachos));
-            run.Do("tap 6");
-            run.Open(new GPSDetailPage(Lemonade));
-            run.Do("tap 6");
-            string wishlist = run.Open(new WishlistPage());
+            run.Do("tab 7");
+            run.On("- image https://images.example/UserImages/lemonade.png");
+            run.On("- image https://images.example/UserImages/colddrinks.png");
+            run.On("- image https://images.example/UserImages/lemonade.png");
+            run.Do("tap 6", "back");
+            run.On("- image https://images.example/UserImages/icedtea.png");
+            run.Do("tap 6", "back", "back", "back", "menu");
+            string wishlist = run.On("Wishlist");
+            Assert.StartsWith("== WishlistPage \"Wishlist\"", wishlist);
+            Assert.Contains("- Lemonade | $2.25", wishlist);
+            Assert.Contains("- Iced Tea | $2.50", wishlist);
             Assert.Contains("(badge 0)", wishlist);
-            Assert.Contains("- Lemonade", wishlist);
 
-            string moved = run.Do("tap 6");
-            Assert.DoesNotContain("Nachos", moved);
+            string moved = run.On("[Move to Cart]");
+            Assert.DoesNotContain("Lemonade", moved);
             Assert.Contains("(badge 1)", moved);
-            Assert.Contains("WISHLIST IS EMPTY", run.Do("tap 7"));
-            Assert.Contains("Nachos", run.Open(new GPSCartPage()));
+            Assert.Contains("WISHLIST IS EMPTY", run.On("[Remove]"));
         }
 
         [Fact]

@@ -20,14 +20,15 @@ namespace GarleRo.ViewModels.Home
             UserEmail = App.UserEmailId;
             UserName = App.UserName;
 
-            // Menu Ids run 2 to 6 in display order.
+            // Menu Ids run 2 to 7 in display order.
             MenuItems = new System.Collections.ObjectModel.ObservableCollection<GarleRo.ShoppingCart.Models.HomePageMasterMenuItem>(new[]{
 
                 new GarleRo.ShoppingCart.Models.HomePageMasterMenuItem() { Id = 2, Title="About Us",TitleIcon="\ue714"},
                 new GarleRo.ShoppingCart.Models.HomePageMasterMenuItem() { Id = 3, Title="Contact Us",TitleIcon="\ue71c"},
                 new GarleRo.ShoppingCart.Models.HomePageMasterMenuItem() { Id = 4, Title="Settings",TitleIcon="\ue72b"},
                 new GarleRo.ShoppingCart.Models.HomePageMasterMenuItem() { Id = 5, Title="Help",TitleIcon="\ue72c"},
-                new GarleRo.ShoppingCart.Models.HomePageMasterMenuItem() { Id = 6, Title="Log Out",TitleIcon="\ue747"}
+                new GarleRo.ShoppingCart.Models.HomePageMasterMenuItem() { Id = 6, Title="Log Out",TitleIcon="\ue747"},
+                new GarleRo.ShoppingCart.Models.HomePageMasterMenuItem() { Id = 7, Title="Wishlist",TitleIcon="\ue701"}
             });
         }
 

@@ -41,7 +41,7 @@ namespace GarleRo.Views.Home
             {
                 case 1:
                     newPage = new HomeTabbedPage();
-                    // Menu item 1 replaces the detail pane, while items 2 to 4 and 6 push onto the
+                    // Menu item 1 replaces the detail pane, while items 2 to 4, 6 and 7 push onto the
                     // main page's navigation stack.
                     Detail = new NavigationPage(newPage);
                     break;
@@ -65,6 +65,10 @@ namespace GarleRo.Views.Home
                     App.CurrentUserId = 0;
                     App.UserEmailId = "";
                     newPage = new SimpleLoginPage() { Title = item.Title };
+                    Application.Current.MainPage.Navigation.PushAsync(newPage);
+                    break;
+                case 7:
+                    newPage = new Views.Bookmarks.WishlistPage() { Title = item.Title };
                     Application.Current.MainPage.Navigation.PushAsync(newPage);
                     break;
                 default:
