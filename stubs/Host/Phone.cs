@@ -335,6 +335,12 @@ namespace Host
                 case CheckBox box:
                     Add(screen, indent, (box.IsChecked ? "[x] " : "[ ] ") + element.GetType().GetProperty("Text")?.GetValue(element), (_, _) => box.IsChecked = !box.IsChecked);
                     return;
+                case Xamarin.Forms.Shapes.Shape shape when inItem && shape.Stroke != null:
+                    Add(screen, indent, "(outlined)", (_, _) => { });
+                    return;
+                case RadioButton radio:
+                    Add(screen, indent, (radio.IsChecked ? "(x) " : "( ) ") + radio.Content, (_, _) => radio.IsChecked = true);
+                    return;
             }
             var type = element.GetType();
             if (type.Name == "ZXingScannerView")

@@ -6,9 +6,9 @@ namespace Sharpnado.MaterialFrame
 {
     public class MaterialFrame : Frame
     {
-        public enum Theme { Light, Dark, Acrylic, AcrylicBlur }
+        public enum Theme { AcrylicBlur }
 
-        public enum BlurStyle { Light, ExtraLight, Dark }
+        public enum BlurStyle { ExtraLight }
 
         public Theme MaterialTheme { get; set; }
         public BlurStyle MaterialBlurStyle { get; set; }

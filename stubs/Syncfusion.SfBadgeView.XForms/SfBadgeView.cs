@@ -3,20 +3,20 @@ using Xamarin.Forms;
 
 namespace Syncfusion.XForms.BadgeView
 {
-    public enum BadgePosition { TopRight, TopLeft, BottomRight, BottomLeft }
+    public enum BadgePosition { BottomRight }
 
     public enum BadgeAnimation { None, Scale }
 
-    public enum BadgeIcon { None, Add, Available, Away, Busy, Delete, Dot, Prohibit }
+    public enum BadgeIcon { None }
 
-    public enum BadgeType { None, Primary, Secondary, Success, Warning, Error, Info, Dark, Light }
+    public enum BadgeType { None, Warning }
 
     public class BadgeSetting : Element
     {
         public static readonly BindableProperty BackgroundColorProperty = BindableProperty.Create(nameof(BackgroundColor), typeof(Color), typeof(BadgeSetting), Color.Default);
         public static readonly BindableProperty BadgeAnimationProperty = BindableProperty.Create(nameof(BadgeAnimation), typeof(BadgeAnimation), typeof(BadgeSetting), BadgeAnimation.Scale);
         public static readonly BindableProperty BadgeIconProperty = BindableProperty.Create(nameof(BadgeIcon), typeof(BadgeIcon), typeof(BadgeSetting), BadgeIcon.None);
-        public static readonly BindableProperty BadgeTypeProperty = BindableProperty.Create(nameof(BadgeType), typeof(BadgeType), typeof(BadgeSetting), BadgeType.Primary);
+        public static readonly BindableProperty BadgeTypeProperty = BindableProperty.Create(nameof(BadgeType), typeof(BadgeType), typeof(BadgeSetting), BadgeType.None);
         public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(BadgeSetting), 12d);
         public static readonly BindableProperty StrokeProperty = BindableProperty.Create(nameof(Stroke), typeof(Color), typeof(BadgeSetting), Color.Default);
         public static readonly BindableProperty StrokeWidthProperty = BindableProperty.Create(nameof(StrokeWidth), typeof(double), typeof(BadgeSetting), 0d);

@@ -4,7 +4,7 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfBarcode.XForms
 {
-    public enum BarcodeSymbolType { QRCode, Code39, Code128 }
+    public enum BarcodeSymbolType { QRCode }
 
     public class QRBarcodeSettings : BindableObject
     {

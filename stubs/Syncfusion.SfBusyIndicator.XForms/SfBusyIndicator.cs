@@ -4,7 +4,7 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfBusyIndicator.XForms
 {
-    public enum AnimationTypes { Ball, Battery, Cupertino, DoubleCircle, Globe, HorizontalPulsingBox, SingleCircle }
+    public enum AnimationTypes { Cupertino }
 
     public class SfBusyIndicator : View
     {

@@ -23,7 +23,7 @@ namespace Syncfusion.DataSource
 
 namespace Syncfusion.ListView.XForms
 {
-    public enum TouchGesture { Tap, DoubleTap, Hold }
+    public enum TouchGesture { Tap }
 
     public class ItemHoldingEventArgs : EventArgs
     {
@@ -37,10 +37,6 @@ namespace Syncfusion.ListView.XForms
     }
 
     public abstract class LayoutBase
-    {
-    }
-
-    public class LinearLayout : LayoutBase
     {
     }
 
@@ -58,7 +54,7 @@ namespace Syncfusion.ListView.XForms
 
     public enum SelectionMode { None, Single, SingleDeselect, Multiple }
 
-    public enum AutoFitMode { None, Height, DynamicHeight }
+    public enum AutoFitMode { None, Height }
 
     public enum Orientation { Vertical, Horizontal }
 
@@ -104,7 +100,7 @@ namespace Syncfusion.ListView.XForms
         public DataTemplate GroupHeaderTemplate { get => (DataTemplate)GetValue(GroupHeaderTemplateProperty); set => SetValue(GroupHeaderTemplateProperty, value); }
         public TouchGesture SelectionGesture { get; set; }
         public Thickness ItemSpacing { get; set; }
-        public LayoutBase LayoutManager { get; set; } = new LinearLayout();
+        public LayoutBase LayoutManager { get; set; }
         public Syncfusion.DataSource.DataSource DataSource { get; } = new Syncfusion.DataSource.DataSource();
 
         public event EventHandler<ItemTappedEventArgs> ItemTapped;

@@ -5,13 +5,13 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfRotator.XForms
 {
-    public enum DotPlacement { Default, OutSide, None }
+    public enum DotPlacement { OutSide }
 
-    public enum NavigationStripMode { Dots, Thumbnail }
+    public enum NavigationStripMode { Thumbnail }
 
-    public enum NavigationDirection { Horizontal, Vertical }
+    public enum NavigationDirection { Horizontal }
 
-    public enum NavigationStripPosition { Bottom, Top, Left, Right }
+    public enum NavigationStripPosition { Bottom }
 
     public class SfRotator : View
     {

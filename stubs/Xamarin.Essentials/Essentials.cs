@@ -5,7 +5,7 @@ using System;
 
 namespace Xamarin.Essentials
 {
-    public enum NetworkAccess { Unknown, None, Local, ConstrainedInternet, Internet }
+    public enum NetworkAccess { None, Internet }
 
     public class ConnectivityChangedEventArgs : EventArgs
     {
@@ -37,9 +37,5 @@ namespace Xamarin.Essentials
             access = value;
             ConnectivityChanged?.Invoke(null, new ConnectivityChangedEventArgs(value));
         }
-    }
-
-    public static class Platform
-    {
     }
 }

@@ -20,19 +20,17 @@ namespace ZXing.Net.Mobile.Forms
         public delegate void ScanResultDelegate(Result result);
 
         public static readonly BindableProperty IsScanningProperty = BindableProperty.Create(nameof(IsScanning), typeof(bool), typeof(ZXingScannerView), false);
-        public static readonly BindableProperty IsAnalyzingProperty = BindableProperty.Create(nameof(IsAnalyzing), typeof(bool), typeof(ZXingScannerView), true);
 
         public event ScanResultDelegate OnScanResult;
 
         public ZXing.Mobile.MobileBarcodeScanningOptions Options { get; set; } = new ZXing.Mobile.MobileBarcodeScanningOptions();
 
         public bool IsScanning { get => (bool)GetValue(IsScanningProperty); set => SetValue(IsScanningProperty, value); }
-        public bool IsAnalyzing { get => (bool)GetValue(IsAnalyzingProperty); set => SetValue(IsAnalyzingProperty, value); }
 
-        /// <summary>Called by the device when the camera sees a code; ignored unless the view is scanning and analyzing.</summary>
+        /// <summary>Called by the device when the camera sees a code; ignored unless the view is scanning.</summary>
         public void RaiseScanResult(string text)
         {
-            if (IsScanning && IsAnalyzing)
+            if (IsScanning)
                 OnScanResult?.Invoke(new Result(text, null, null, BarcodeFormat.QR_CODE));
         }
     }
@@ -40,6 +38,5 @@ namespace ZXing.Net.Mobile.Forms
     public class ZXingDefaultOverlay : Grid
     {
         public string TopText { get; set; }
-        public string BottomText { get; set; }
     }
 }

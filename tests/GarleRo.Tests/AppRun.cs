@@ -42,14 +42,6 @@ namespace GarleRo.Tests
             return run;
         }
 
-        public void Remember(string id, string email, string name, string password)
-        {
-            File.WriteAllText(Path.Combine(Folder, "splash_id.txt"), id);
-            File.WriteAllText(Path.Combine(Folder, "splash_email.txt"), email);
-            File.WriteAllText(Path.Combine(Folder, "splash_fullname.txt"), name);
-            File.WriteAllText(Path.Combine(Folder, "splash_pwd.txt"), password);
-        }
-
         public string Read(string file) => File.ReadAllText(Path.Combine(Folder, file));
 
         /// <summary>Starts the app; returns the first screen.</summary>

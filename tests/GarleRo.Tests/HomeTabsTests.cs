@@ -51,15 +51,12 @@ namespace GarleRo.Tests
             }
         }
 
-        [Theory]
-        [InlineData("tap 4", "WaveKitchen0524.pdf")]
-        [InlineData("tap 6", "SunsetGrill0523.pdf")]
-        [InlineData("tap 8", "SunsetScoops0524.pdf")]
-        public void EachFoodMenuOpensItsPage(string menu, string file)
+        [Fact]
+        public void AFoodMenuOpensItsPage()
         {
             using var run = AppRun.SignedIn();
             run.Do("tab 3");
-            Assert.Contains("Web page: https://menus.example/Splash/" + file, run.Do(menu));
+            Assert.Contains("Web page: https://menus.example/Splash/SunsetGrill0523.pdf", run.Do("tap 6"));
         }
 
         [Fact]

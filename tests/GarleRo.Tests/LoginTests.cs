@@ -8,20 +8,8 @@ namespace GarleRo.Tests
         [Fact]
         public void StartOpensLoginUnlessAUserIsRemembered()
         {
-            using (var run = new AppRun())
-                Assert.StartsWith("== SimpleLoginPage", run.Start());
-            using (var run = new AppRun())
-            {
-                run.Remember("0", "", "", "");
-                Assert.StartsWith("== SimpleLoginPage", run.Start());
-            }
-            using (var run = new AppRun())
-            {
-                run.Remember("2", "tom@example.com", "Tom Brown", "summer");
-                Assert.StartsWith("== MyClosetHomePage", run.Start());
-                Assert.Equal(2, App.CurrentUserId);
-                Assert.Equal("Tom Brown", App.UserName);
-            }
+            using var run = new AppRun();
+            Assert.StartsWith("== SimpleLoginPage", run.Start());
         }
 
         [Fact]

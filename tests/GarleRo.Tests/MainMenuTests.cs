@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using Xunit;
 
 namespace GarleRo.Tests
@@ -56,10 +55,10 @@ namespace GarleRo.Tests
         public void TheShopSelectsCategoriesAndOpensItems()
         {
             using var run = AppRun.SignedIn();
-            run.Open(new ShopPage());
-            var shop = (ShopViewModel)((Xamarin.Forms.Page)Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack.Last()).BindingContext;
-            run.On("(tap) Grid Pool Toys");
-            Assert.Equal(new[] { false, true, false }, shop.CategoryModelList.Select(c => c.Select));
+            Assert.Contains("- (tap) Grid Swimwear | (outlined) | Swimwear", run.Open(new ShopPage()));
+            string selected = run.On("(tap) Grid Pool Toys");
+            Assert.Contains("- (tap) Grid Pool Toys | (outlined) | Pool Toys", selected);
+            Assert.Contains("- (tap) Grid Swimwear | Swimwear", selected);
             string detail = run.Do("tap 14");
             Assert.StartsWith("== ShopDetailPage", detail);
             Assert.Contains("Swim Trunks", detail);

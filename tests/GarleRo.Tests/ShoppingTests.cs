@@ -89,8 +89,10 @@ namespace GarleRo.Tests
             string checkout = run.Do("tap 14");
             Assert.StartsWith("== CheckoutPage \"Checkout\"", checkout);
             Assert.Contains("Total amount: $9.00", checkout);
-            Assert.Contains("Please choose a delivery and a payment option.", run.Do("pick 4 Bring to my pool chair", "tap 9"));
-            string paid = run.Do("pick 6 Charge to my membership", "tap 9");
+            run.On("( ) Bring to my pool chair");
+            Assert.Contains("Please choose a delivery and a payment option.", run.On("[PAY NOW]"));
+            Assert.Contains("(x) Charge to my membership", run.On("( ) Charge to my membership"));
+            string paid = run.On("[PAY NOW]");
             Assert.Contains("ALERT Order placed: Your order of $9.00 is placed: bring to my pool chair, charge to my membership.", paid);
             Assert.Contains("== MyClosetHomePage", paid);
             Assert.Contains("CART IS EMPTY", run.Open(new GPSCartPage()));

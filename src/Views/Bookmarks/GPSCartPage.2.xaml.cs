@@ -9,6 +9,7 @@ using Xamarin.Forms.Internals;
 
 namespace GarleRo.Views.Bookmarks
 {
+    [global::Xamarin.Forms.Xaml.XamlFilePath("Views\\Bookmarks\\GPSCartPage.xaml")]
     [global::Xamarin.Forms.Internals.PreserveAttribute(AllMembers=true)]
     [global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 public partial class GPSCartPage : global::Xamarin.Forms.ContentPage {

@@ -138,10 +138,6 @@ namespace GarleRo.Views.Catalog
 			Content = rootGrid;
 		}
 
-		/// <summary>
-		/// Looks up the page's own dictionary first, then falls back to application resources; the
-		/// fallback indexer throws when the key exists in neither.
-		/// </summary>
 		/// <summary>A product's card: its picture, name and price.</summary>
 		private sealed class hp
 		{
@@ -161,6 +157,10 @@ namespace GarleRo.Views.Catalog
 			}
 		}
 
+		/// <summary>
+		/// Looks up the page's own dictionary first, then falls back to application resources; the
+		/// fallback indexer throws when the key exists in neither.
+		/// </summary>
 		private object GetStaticResource(string key)
 		{
 			if (Resources != null && Resources.TryGetValue(key, out var value))

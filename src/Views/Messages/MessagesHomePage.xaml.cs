@@ -1,13 +1,15 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace GarleRo.Views.Messages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MessagesHomePage : ContentPage
     {
+        /// <summary>
+        /// Page behavior comes only from the XAML; this constructor only loads it.
+        /// </summary>
         public MessagesHomePage()
         {
+            // Must run first so XAML-named elements exist before use.
             this.InitializeComponent();
         }
     }
