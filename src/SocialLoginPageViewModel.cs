@@ -45,7 +45,7 @@ namespace GarleRo
                 return;
             }
 
-            var networkAuthData = new NetworkAuthData { Id = userId, Name = network.Name, Foreground = network.Foreground, Background = network.Background.ToHex() };
+            var networkAuthData = new NetworkAuthData { Id = userId, Name = network.Name };
             await Application.Current.MainPage.Navigation.PushAsync(new HomePage(networkAuthData));
         }
 
