@@ -25,7 +25,7 @@ namespace GarleRo
                 dynamic parsed = Newtonsoft.Json.Linq.JObject.Parse(await response.Content.ReadAsStringAsync());
                 // An empty Records array makes this throw; only a non-success status returns the
                 // empty text.
-                fieldVal = parsed.Records[0].menu_caption;
+                fieldVal = parsed.Records[0][field];
             }
 
             return fieldVal;

@@ -24,7 +24,14 @@ namespace GarleRo
         private async void getParksData()
         {
 
-            await GetUserAsync(App._userID);
+            try
+            {
+                await GetUserAsync(App._userID);
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
+            }
             string filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_email.txt");
             if (await IsFileExistAsync(filename))
             {
@@ -85,6 +92,18 @@ namespace GarleRo
             {
 
                 await DisplayAlert("GarleRo", "Please enter your full name.", "OK");
+                return;
+            }
+            if (string.IsNullOrEmpty(password1.Text))
+            {
+
+                await DisplayAlert("GarleRo", "Please enter your password.", "OK");
+                return;
+            }
+            if (password1.Text != password2.Text)
+            {
+
+                await DisplayAlert("GarleRo", "Please retype the same password.", "OK");
                 return;
             }
             string add = "";

@@ -46,7 +46,7 @@ namespace GarleRo
                 var client = new HttpClient { BaseAddress = new Uri(App.BaseUri) };
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var user = new UserFF { FullName = fullname, Email = email, Phone = phone, Address1 = address, Address2 = "", City = "", State = "", Zipcode = "", Username = "", Password = password };
-                await client.PostAsync("Splash/AddUser", new StringContent(JsonConvert.SerializeObject(user), Encoding.UTF8, "application/json"));
+                (await client.PostAsync("Splash/AddUser", new StringContent(JsonConvert.SerializeObject(user), Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
             }
             catch (Exception ex)
             {

@@ -27,9 +27,8 @@ namespace GarleRo
             foreach (ProductFF product in App._myProducts)
             {
 
-                // A null or non-absolute Image string makes the Uri constructor throw, which ends
-                // the whole build.
-                Uri url = new Uri(product.Image);
+                // A product without an absolute image URL is listed with no picture.
+                Uri.TryCreate(product.Image, UriKind.Absolute, out Uri url);
 
                 string title;
                 // The match is exact and case-sensitive. Any other value shows every product.
@@ -43,7 +42,7 @@ namespace GarleRo
 
                         ListViewGalleryInfo galleryInfo = new ListViewGalleryInfo
                         {
-                            Image = ImageSource.FromUri(url),
+                            Image = url == null ? null : ImageSource.FromUri(url),
                             ImageTitle = title,
                         };
 
@@ -65,7 +64,7 @@ namespace GarleRo
 
                     ListViewGalleryInfo galleryInfo = new ListViewGalleryInfo
                     {
-                        Image = ImageSource.FromUri(url),
+                        Image = url == null ? null : ImageSource.FromUri(url),
                         ImageTitle = title,
                     };
 

@@ -29,19 +29,33 @@ namespace GarleRo
 
             InitializeComponent();
             // Both loaders are async void and are not awaited: the constructor returns before
-            // captions or products arrive, and an exception thrown inside them is not caught here.
+            // captions or products arrive, so each loader shows its own failure.
             getParksData();
             getMyProducts();
         }
 
         private async void getMyProducts()
         {
-            await DoProductAsync("view_products");
+            try
+            {
+                await DoProductAsync("view_products");
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
+            }
         }
 
         private async void getParksData()
         {
-            await DoDataAsync("menus");
+            try
+            {
+                await DoDataAsync("menus");
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
+            }
 
             // The result is discarded, so this check has no effect on the page.
             await IsFileExistAsync(Path.Combine(

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Threading.Tasks;
@@ -57,7 +58,7 @@ namespace GarleRo
 			if (await MainPage.IsFileExistAsync(filename) == true)
 			{
 				//reading the txt file
-				File.ReadAllText(filename);
+				password.Text = File.ReadAllText(filename);
 			}
 		}
 
@@ -74,7 +75,14 @@ namespace GarleRo
         {
 			if ((email.Text != null) && (password.Text != null))
 			{
-				await DoLoginAsync(email.Text, password.Text);
+				try
+				{
+					await DoLoginAsync(email.Text, password.Text);
+				}
+				catch (Exception ex)
+				{
+					await this.DisplayAlert("GarleRo", ex.Message, "OK");
+				}
 			} 
 			else
 			{
@@ -101,8 +109,7 @@ namespace GarleRo
 				Id = null
 			};
 
-			ff_user = await GetUserAsync(String.Format(
-				App.BaseUri + "api/SQL/Login?email=" + Uri.EscapeDataString(email) + "&password=" + Uri.EscapeDataString(password)));
+			ff_user = await GetUserAsync(App.BaseUri + "api/SQL/Login", new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = email, ["password"] = password }));
 
 			if (ff_user.Id != -1)
 			{
@@ -122,7 +129,7 @@ namespace GarleRo
 			}
 		}
 
-		private static async Task<UserFF> GetUserAsync(string path)
+		private static async Task<UserFF> GetUserAsync(string path, HttpContent credentials)
 		{
 			// Set default values in case the JSON data entry is overlooked
 			UserFF user = new UserFF
@@ -140,7 +147,7 @@ namespace GarleRo
 				Password = ""
 			};
 
-			HttpResponseMessage response = await client.GetAsync(path);
+			using HttpResponseMessage response = await client.PostAsync(path, credentials);
             if (response.IsSuccessStatusCode)
             {
                 dynamic data = JObject.Parse(await response.Content.ReadAsStringAsync());

@@ -108,6 +108,11 @@ namespace GarleRo
                 await DisplayAlert("GarleRo", "Please enter your zipcode.", "OK");
                 return;
             }
+            if (phone.Text == null)
+            {
+                await DisplayAlert("GarleRo", "Please enter your phone number.", "OK");
+                return;
+            }
 
             // Only the email is lowercased; the other fields are passed as typed. The argument
             // order must match the OrderGPS3 constructor's parameters.
@@ -119,7 +124,7 @@ namespace GarleRo
                       city.Text.ToString(),
                       state.Text.ToString(),
                       zip.Text.ToString(),
-                      phone.Text?.ToString() ?? ""
+                      phone.Text.ToString()
                             ));
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -80,34 +81,33 @@ namespace GarleRo
             // classification has not finished.
             canContinue = true;
 
-            var result = await CrossImageClassifier.Current.ClassifyImage(file.GetStream());
-            // Keeps only the tag with the highest probability. An empty result makes First throw.
-            OutputTagsProperty = result.OrderByDescending(c => c.Probability).First().Tag;
+            using var photoStream = file.GetStream();
+            var result = await CrossImageClassifier.Current.ClassifyImage(photoStream);
+            // Keeps only the tag with the highest probability; an empty result leaves no tag.
+            OutputTagsProperty = result.OrderByDescending(c => c.Probability).FirstOrDefault()?.Tag;
             
-            // The stream for the classifier is taken before this point because the factory
-            // disposes the MediaFile once it has handed its stream to the image.
-            PhotoImage.Source = ImageSource.FromStream(() =>
-            {
-                var s = file.GetStream();
-                file.Dispose();
-                return s;
-            });
+            // The image loads the photo from its file, so the MediaFile can be disposed here.
+            PhotoImage.Source = ImageSource.FromFile(file.Path);
+            file.Dispose();
 
             
         }
 
         async void Choose_Photo(object sender, EventArgs e)
         {
-            var imageStream = await DependencyService.Get<IPhotoPickerService>().GetImageStreamAsync();
+            using var imageStream = await DependencyService.Get<IPhotoPickerService>().GetImageStreamAsync();
 
             if (imageStream == null)
                 return;
-            // Picking a photo does not run the classifier, so OutputTagsProperty keeps whatever
-            // value it already held.
+            // The picked photo is kept in memory: the classifier reads one copy, the image another.
             canContinue = true;
+            var picked = new MemoryStream();
+            await imageStream.CopyToAsync(picked);
+            var result = await CrossImageClassifier.Current.ClassifyImage(new MemoryStream(picked.ToArray()));
+            OutputTagsProperty = result.OrderByDescending(c => c.Probability).FirstOrDefault()?.Tag;
             PhotoImage.Source = ImageSource.FromStream(() =>
             {
-                return imageStream;
+                return new MemoryStream(picked.ToArray());
             });
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.Http;
 
 using Xamarin.Forms;
@@ -34,10 +35,12 @@ namespace GarleRo
             DetectionType.Text = "Processing " + product + "...";
 
             viewProduct = product;
-            // One-shot timer: returning false stops it after the first tick. It fires 2000 ms
-            // after construction even if the user has already left via a button, so a second page
-            // can be pushed on top.
+            // Returning false stops the timer. While a page the user opened covers this one, it
+            // pushes nothing and checks again 2000 ms later; once this page is gone, it stops.
             Device.StartTimer(TimeSpan.FromMilliseconds(2000), () => {
+
+                if (Navigation.NavigationStack.LastOrDefault() != this)
+                    return Navigation.NavigationStack.Contains(this);
 
                 if (App._viewMode == "MyCloset")
                     Navigation.PushAsync(new SeeSnap3("MyCloset", "*"));

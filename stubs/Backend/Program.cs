@@ -27,11 +27,12 @@ public static class BackendApp
             ["Closet"] = "yes",
         };
 
-        app.MapGet("/Zenrevan/Login", (string username, string password) =>
+        app.MapPost("/Zenrevan/Login", async (HttpRequest request) =>
         {
+            var form = await request.ReadFormAsync();
             lock (data)
             {
-                var user = Table("users").OfType<JsonObject>().FirstOrDefault(u => (string?)u["email"] == username && (string?)u["password"] == password);
+                var user = Table("users").OfType<JsonObject>().FirstOrDefault(u => (string?)u["email"] == form["username"] && (string?)u["password"] == form["password"]);
                 return Results.Text(new JsonObject { ["Records"] = new JsonArray(user is null ? [] : [user.DeepClone()]) }.ToJsonString(), "application/json");
             }
         });
@@ -78,24 +79,26 @@ public static class BackendApp
                     return Results.Text(new JsonObject { ["Records"] = Table(table).DeepClone() }.ToJsonString(), "application/json");
             });
 
-        app.MapDelete("/Splash/UpdatePassword", (int id, string pwd) =>
+        app.MapDelete("/Splash/UpdatePassword", async (HttpRequest request) =>
         {
+            var form = await request.ReadFormAsync();
             lock (data)
             {
-                var user = User(id);
+                var user = int.TryParse(form["id"], out int id) ? User(id) : null;
                 if (user is null)
                     return Results.NotFound("No such user");
-                user["password"] = pwd;
+                user["password"] = (string?)form["pwd"];
                 return Results.Ok("Password updated");
             }
         });
 
         // Accounts: the wizard's and the sign-up page's registration, and the flat user object of the older login.
         JsonObject Flat(JsonObject? user) => user?.DeepClone().AsObject() ?? new JsonObject { ["id"] = -1 };
-        app.MapGet("/api/SQL/Login", (string email, string password) =>
+        app.MapPost("/api/SQL/Login", async (HttpRequest request) =>
         {
+            var form = await request.ReadFormAsync();
             lock (data)
-                return Results.Text(Flat(Table("users").OfType<JsonObject>().FirstOrDefault(u => (string?)u["email"] == email && (string?)u["password"] == password)).ToJsonString(), "application/json");
+                return Results.Text(Flat(Table("users").OfType<JsonObject>().FirstOrDefault(u => (string?)u["email"] == form["email"] && (string?)u["password"] == form["password"])).ToJsonString(), "application/json");
         });
         app.MapGet("/api/SQL/GetUser", (int id) =>
         {

@@ -17,10 +17,20 @@ namespace GarleRo.Tests
             run.On("Entry \"Password\"", "winter");
             Assert.Contains("Email address and/or password combination is incorrect.", run.On("(tap) PancakeView"));
             run.On("Entry \"Password\"", "summer");
+            AppRun.Unreachable();
+            string offline = run.On("(tap) PancakeView");
+            Assert.Contains("ALERT GarleRo: Connection refused", offline);
+            Assert.Contains("== MainPage", offline);
+            App.BaseUri = run.BaseUri;
             Assert.StartsWith("== HomePage", run.On("(tap) PancakeView"));
             Assert.Equal(2, App.CurrentUserId);
             run.Do("back");
             Assert.StartsWith("== CreateAccount", run.On("Don't have an account?"));
+
+            File.WriteAllText(Path.Combine(run.Folder, "splash_email.txt"), "tom@example.com");
+            File.WriteAllText(Path.Combine(run.Folder, "splash_password.txt"), "summer");
+            Assert.Contains("Entry \"Password\": summer", run.Open(new MainPage(null)));
+            Assert.StartsWith("== HomePage", run.On("(tap) PancakeView"));
         }
 
         [Fact]
@@ -50,6 +60,8 @@ namespace GarleRo.Tests
             run.On("Entry \"Full Name\"", "");
             Assert.Contains("Please enter your full name.", run.On("[Continue]"));
             run.On("Entry \"Full Name\"", "Sam Reed");
+            run.On("Entry \"Password\"", "");
+            Assert.Contains("Please enter your password.", run.On("[Continue]"));
             run.On("Entry \"Password\"", "dive9");
             run.On("Entry \"Retype Password\"", "dive9");
             string step2 = run.On("[Continue]");
@@ -58,12 +70,17 @@ namespace GarleRo.Tests
             Assert.Equal("sam@example.com", run.Read("splash_email.txt"));
             Assert.Equal("dive9", run.Read("splash_password.txt"));
             Assert.Equal("40 Lake Road", run.Read("splash_address.txt"));
-            Assert.Contains("\"full_name\":\"Sam Reed\"", run.Get("api/SQL/Login?email=sam@example.com&password=dive9"));
+            Assert.Contains("\"full_name\":\"Sam Reed\"", run.Login("sam@example.com", "dive9"));
             Assert.StartsWith("== CreateAccount3", run.On("[Continue]"));
 
             run.Open(new SimpleLoginPage());
             Assert.StartsWith("== MyClosetHomePage", run.Do("type 1 sam@example.com", "type 2 dive9", "tap 4"));
             Assert.Equal("Sam Reed", App.UserName);
+
+            AppRun.Unreachable();
+            string offline = run.Open(new CreateAccount());
+            Assert.Contains("ALERT Error: Connection refused", offline);
+            Assert.Contains("Entry \"Email\": sam@example.com", offline);
         }
 
         [Fact]
@@ -99,8 +116,13 @@ namespace GarleRo.Tests
             run.On("Entry \"Confirm Password\"", "float2");
             Assert.Contains("Password is mismatched", run.On("[SIGN UP]"));
             run.On("Entry \"Confirm Password\"", "float1");
+            App.BaseUri = run.BaseUri + "missing/";
+            string failed = run.On("[SIGN UP]");
+            Assert.Contains("ALERT Error: Response status code does not indicate success: 404", failed);
+            Assert.Contains("== SimpleSignUpPage", failed);
+            App.BaseUri = run.BaseUri;
             Assert.StartsWith("== SimpleLoginPage", run.On("[SIGN UP]"));
-            Assert.Contains("\"full_name\":\"Lena Park\"", run.Get("api/SQL/Login?email=lena@example.com&password=float1"));
+            Assert.Contains("\"full_name\":\"Lena Park\"", run.Login("lena@example.com", "float1"));
         }
     }
 }

@@ -74,6 +74,19 @@ namespace GarleRo.Tests
 
         public string Get(string path) => Task.Run(() => new System.Net.Http.HttpClient().GetStringAsync(BaseUri + path)).Result;
 
+        /// <summary>The backend's answer to the older login, for a user's email and password.</summary>
+        public string Login(string email, string password) => Task.Run(async () => await (await new System.Net.Http.HttpClient().PostAsync(BaseUri + "api/SQL/Login",
+            new System.Net.Http.FormUrlEncodedContent(new System.Collections.Generic.Dictionary<string, string> { ["email"] = email, ["password"] = password }))).Content.ReadAsStringAsync()).Result;
+
+        /// <summary>Points the app's backend URLs at a loopback port where nothing listens.</summary>
+        public static void Unreachable()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            App.BaseUri = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+        }
+
         public void Dispose()
         {
             Task.Run(() => backend.StopAsync()).Wait();

@@ -11,6 +11,8 @@ namespace GarleRo.Tests
             string home = run.Do("wait 0");
             Assert.StartsWith("== MyClosetHomePage \"My Membership\"", home);
             Assert.Contains("tabs: 1 My Membership* | 2 Season Pass | 3 Food Menus | 4 Calendar", home);
+            var tabs = (Xamarin.Forms.TabbedPage)((Xamarin.Forms.MasterDetailPage)Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack[0]).Detail.Navigation.NavigationStack[0];
+            Assert.Equal("BannerSnack.png", ((GarleRo.ViewModels.Home.MyClosetHomePageViewModel)tabs.CurrentPage.BindingContext).BannerImage);
             Assert.StartsWith("== GPSHomePage \"Food Menus\"", run.Do("tab 3"));
             Assert.StartsWith("== MyClosetHomePage", run.Do("tab 1"));
         }

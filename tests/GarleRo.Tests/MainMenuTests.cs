@@ -39,15 +39,18 @@ namespace GarleRo.Tests
             File.WriteAllBytes(photo, new byte[] { 1 });
             run.Do("photo " + photo + " Watch");
             Assert.Contains("7. Watch", run.On("[Take Photo]"));
+            run.Do("photo " + photo + " Shoes");
+            Assert.Contains("7. Shoes", run.On("[Choose Photo]"));
             string processing = run.On("[Continue]");
             Assert.StartsWith("== SeeSnap2", processing);
-            Assert.Contains("Processing Watch...", processing);
+            Assert.Contains("Processing Shoes...", processing);
             string register = run.On("[Continue]");
             Assert.StartsWith("== ShopRegister", register);
-            for (int i = 7; i <= 12; i++)
+            for (int i = 19; i <= 24; i++)
                 Assert.Contains("image Image" + i + ".png", register);
-            Assert.StartsWith("== ShopPage", run.Do("wait 2500"));
-            run.Do("back", "back", "back");
+            Assert.StartsWith("== ShopRegister", run.Do("wait 2500"));
+            Assert.StartsWith("== ShopPage", run.Do("back", "wait 2500"));
+            run.Do("back", "back");
             Assert.StartsWith("== MyiOsPage", run.On("[Real Time]"));
         }
 
@@ -78,7 +81,7 @@ namespace GarleRo.Tests
             foreach (var (field, value, alert) in new[]
             {
                 ("Email", "ann@example.com", "email address"), ("Full Name", "Ann Lee", "full name"), ("Address", "7 Elm Street", "street address"),
-                ("City", "Springfield", "city"), ("State", "IL", "state"), ("Zip", "62703", "zipcode"),
+                ("City", "Springfield", "city"), ("State", "IL", "state"), ("Zip", "62703", "zipcode"), ("Phone", "555-0100", "phone number"),
             })
             {
                 Assert.Contains("Please enter your " + alert + ".", run.On("[Continue]"));
@@ -103,6 +106,7 @@ namespace GarleRo.Tests
             Assert.Contains("Find My Fashion", fashion);
             Assert.Contains("Coach *GPS* / Leather tote", fashion);
             Assert.Contains("Ray-Ban *GPS* / Aviator sunglasses", fashion);
+            Assert.Contains("Speedo *GPS* / Swim goggles", fashion);
             Assert.DoesNotContain("Fossil", fashion);
             run.Do("back");
             Assert.StartsWith("== MainPage", run.On("hamburgerMenu"));

@@ -24,6 +24,17 @@ namespace GarleRo.Tests
             Assert.Contains("pool1/lucy.jpg", run.Get("api/Member?user=1"));
             Assert.Equal("\u0001\u0002\u0003", run.Get("UserImages/lucy.jpg"));
             Assert.StartsWith("== ClosetDetailPage", run.Do("tap 2"));
+
+            App.BaseUri = run.BaseUri + "missing/";
+            run.Do("photo " + photo);
+            string failed = run.On("[Take Photo]");
+            Assert.Contains("ALERT Error: Not Found", failed);
+            Assert.DoesNotContain("Response status code", failed);
+            App.BaseUri = run.BaseUri;
+            run.Open(new ClosetDetailPage(new Product { ID = 99, Name = "Gone Member" }));
+            string refused = run.Do("photo " + photo, "tap 3");
+            Assert.Contains("ALERT Error: Response status code does not indicate success: 404", refused);
+            Assert.Contains("== ClosetDetailPage", refused);
         }
 
         [Fact]
@@ -37,6 +48,10 @@ namespace GarleRo.Tests
 
             string photo = Path.Combine(run.Folder, "max.jpg");
             File.WriteAllBytes(photo, new byte[] { 4 });
+            App.BaseUri = run.BaseUri + "missing/";
+            Assert.Contains("ALERT Error: Not Found", run.Do("photo " + photo, "tap 2"));
+            Assert.Contains("ALERT Error: Response status code does not indicate success: 404", run.Do("tap 5"));
+            App.BaseUri = run.BaseUri;
             run.Do("photo " + photo, "tap 2");
             Assert.StartsWith("== ProgressBarPopup", run.Do("tap 5"));
             Assert.Contains("\"Name\":\"Max Smith\",\"PreviewImage\":\"https://photos-api.example/UserImages/pool1/max.jpg\"", run.Get("api/Member?user=1"));

@@ -241,20 +241,18 @@ namespace GarleRo.ViewModels.Forms
 
         static async Task AddProductAsync(string image, string title, string description)
         {
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
             httpClient.BaseAddress = new Uri(App.BaseUri);
             httpClient.DefaultRequestHeaders.Accept.Clear();
             // The service is told that the client expects a JSON reply.
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-
-            string head = title;
 
             var product = new ProductFF
             {
                 Type = "1",
                 Brand = "1",
                 Title = title,
-                Description = head,
+                Description = description,
                 Store = "1", 
                 Price = 100.0,
                 Discount = 0.3,
@@ -270,6 +268,7 @@ namespace GarleRo.ViewModels.Forms
             using (var client = new HttpClient())
             {
                 HttpResponseMessage response = await httpClient.PostAsync("Splash/AddMember", stringContent);
+                response.EnsureSuccessStatusCode();
                 if (response.Content != null)
                 {
                     await response.Content.ReadAsStringAsync();

@@ -3,6 +3,7 @@ using GarleRo.DataService;
 using GarleRo.Views.Forms;
 using PCLStorage;
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -299,18 +300,23 @@ namespace GarleRo.ViewModels.Forms
             }
             catch (Exception e)
             {
+                IsBusy = false;
                 await Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Error", e.Message, "OK");
             }
         }
 
         private static async Task UpdatePasswordAsync(string id, string pwd)
        {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(App.BaseUri);
 
             using HttpClient httpClient = new HttpClient();
             {
-                var response = await client.DeleteAsync("Splash/UpdatePassword?id=" + Uri.EscapeDataString(id) + "&pwd=" + Uri.EscapeDataString(pwd));
+                var response = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "Splash/UpdatePassword")
+                {
+                    Content = new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = id, ["pwd"] = pwd })
+                });
+                response.EnsureSuccessStatusCode();
                 if (response.Content != null)
                 {
                     var responseString = await response.Content.ReadAsStringAsync();

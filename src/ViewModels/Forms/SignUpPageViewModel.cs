@@ -407,7 +407,7 @@ namespace GarleRo.ViewModels.Forms
 
 		private static async Task AddUserAsync(string email, string fullname, string password, string address, string phone)
 		{
-			HttpClient client = new HttpClient();
+			using HttpClient client = new HttpClient();
 			client.BaseAddress = new Uri(App.BaseUri);
 			client.DefaultRequestHeaders.Accept.Clear();
 			client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -433,6 +433,7 @@ namespace GarleRo.ViewModels.Forms
 			using (var httpClient = new HttpClient())
 			{
 				var response = await client.PostAsync("Splash/AddUser", json);
+				response.EnsureSuccessStatusCode();
 				if (response.Content != null)
 					await response.Content.ReadAsStringAsync();
 			}

@@ -100,7 +100,7 @@ namespace GarleRo.ViewModels.Forms
 
     private async Task DoLoginAsync(string email, string password)
     {
-      UserFF user = await LoginPageViewModel.GetUserAsync(App.BaseUri + "Zenrevan/Login?username=" + Uri.EscapeDataString(email) + "&password=" + Uri.EscapeDataString(password));
+      UserFF user = await LoginPageViewModel.GetUserAsync(App.BaseUri + "Zenrevan/Login", new FormUrlEncodedContent(new Dictionary<string, string> { ["username"] = email, ["password"] = password }));
       if (user.Id != -1)
       {
         NetworkAuthData networkAuthData = new NetworkAuthData();
@@ -229,7 +229,7 @@ namespace GarleRo.ViewModels.Forms
 
     private static HttpClient client = new HttpClient();
 
-    private static async Task<UserFF> GetUserAsync(string path)
+    private static async Task<UserFF> GetUserAsync(string path, HttpContent credentials)
     {
       UserFF user = new UserFF()
       {
@@ -245,7 +245,7 @@ namespace GarleRo.ViewModels.Forms
         Username = "",
         Password = ""
       };
-      HttpResponseMessage response = await LoginPageViewModel.client.GetAsync(path);
+      HttpResponseMessage response = await LoginPageViewModel.client.PostAsync(path, credentials);
       if (response.IsSuccessStatusCode)
       {
         try

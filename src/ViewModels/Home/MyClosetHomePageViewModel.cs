@@ -141,7 +141,7 @@ namespace GarleRo.ViewModels.Home
         [DataMember(Name = "bannerimage")]
         public string BannerImage
         {
-            get { return App.BaseImageUrl + "BannerCloset.png"; ; }
+            get { return bannerImage ?? App.BaseImageUrl + "BannerCloset.png"; }
             set
             {
                 bannerImage = value;

@@ -87,24 +87,25 @@ namespace GarleRo.Views.Detail
             try
             {
                 var client = new RestClient(App.BaseUri + "api/Upload/user/PostUserImage");
-                // A timeout of -1 lets the upload wait with no time limit, and the call runs
-                // synchronously on this thread.
+                // A timeout of -1 lets the upload wait with no time limit; the page stays
+                // responsive while it runs.
                 client.Timeout = -1;
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
                 // The multipart part is named "file"; the upload endpoint receives it under that
                 // name.
                 request.AddFile("file", file.Path.ToString());
-                IRestResponse response = client.Execute(request);
+                IRestResponse response = await client.ExecuteAsync(request);
+                if (!response.IsSuccessful)
+                    throw new HttpRequestException(response.ErrorMessage ?? response.StatusDescription);
+                UpdatePhotoClicked();
             }
             catch (Exception ex)
             {
                 await DisplayAlert("Error", ex.Message, "OK");
             }
-            // Disposal and the photo update run even after a failed upload, because the catch only
-            // shows the error.
+            // Disposal runs even after a failed upload; the photo update only follows a successful one.
             file.Dispose();
-            UpdatePhotoClicked();
         }
 
         async void Choose_Photo(System.Object sender, System.EventArgs e)
@@ -135,14 +136,16 @@ namespace GarleRo.Views.Detail
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
                 request.AddFile("file", file.Path.ToString());
-                IRestResponse response = client.Execute(request);
+                IRestResponse response = await client.ExecuteAsync(request);
+                if (!response.IsSuccessful)
+                    throw new HttpRequestException(response.ErrorMessage ?? response.StatusDescription);
+                UpdatePhotoClicked();
             }
             catch (Exception ex)
             {
                 await DisplayAlert("Error", ex.Message, "OK");
             }
             file.Dispose();
-            UpdatePhotoClicked();
         }
 
 
@@ -182,7 +185,7 @@ namespace GarleRo.Views.Detail
         /// </summary>
         private static async Task UpdatePhotoAsync(int id, string image)
         {
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
             httpClient.BaseAddress = new Uri(App.BaseUri);
             httpClient.DefaultRequestHeaders.Accept.Clear();
             httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
@@ -211,6 +214,7 @@ namespace GarleRo.Views.Detail
             using (var httpClient2 = new HttpClient())
             {
                 var httpResponse = await httpClient.PostAsync("Splash/UpdatePhoto", httpContent);
+                httpResponse.EnsureSuccessStatusCode();
                 // If the response contains content we want to read it!
                 if (httpResponse.Content != null)
                 {

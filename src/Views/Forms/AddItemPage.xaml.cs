@@ -10,6 +10,7 @@ using Plugin.Media;
 using Plugin.Media.Abstractions;
 using RestSharp;
 using System.IO;
+using System.Net.Http;
 
 namespace GarleRo.Views.Forms
 {
@@ -48,12 +49,9 @@ namespace GarleRo.Views.Forms
             if (photo == null) return;
             // The path is kept in a static on App, so it outlives this page.
             App._myImage = photo.Path.ToString();
-            // FromStream takes a factory, so the image control opens a fresh stream from the photo
-            // each time it loads the source.
-            PhotoImage.Source = ImageSource.FromStream(() =>
-            {
-                return photo.GetStream();
-            });
+            // The image control loads the photo from its file each time, so the MediaFile can be
+            // disposed below.
+            PhotoImage.Source = ImageSource.FromFile(photo.Path);
 
             try
             {
@@ -64,7 +62,9 @@ namespace GarleRo.Views.Forms
                 // The upload reads the file from its path on disk as a multipart part named
                 // "file", so the file must still exist there when Execute runs.
                 request.AddFile("file", photo.Path.ToString());
-                IRestResponse response = client.Execute(request);
+                IRestResponse response = await client.ExecuteAsync(request);
+                if (!response.IsSuccessful)
+                    throw new HttpRequestException(response.ErrorMessage ?? response.StatusDescription);
             }
             catch (Exception er)
             {
@@ -81,10 +81,7 @@ namespace GarleRo.Views.Forms
             });
             // A cancelled pick also yields null.
             if (photo == null) return;
-            PhotoImage.Source = ImageSource.FromStream(() =>
-            {
-                return photo.GetStream();
-            });
+            PhotoImage.Source = ImageSource.FromFile(photo.Path);
             App._myImage = photo.Path.ToString();
             try
             {
@@ -94,7 +91,9 @@ namespace GarleRo.Views.Forms
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
                 request.AddFile("file", photo.Path.ToString());
 
-                IRestResponse response = client.Execute(request);
+                IRestResponse response = await client.ExecuteAsync(request);
+                if (!response.IsSuccessful)
+                    throw new HttpRequestException(response.ErrorMessage ?? response.StatusDescription);
             }
             catch (Exception er)
             {

@@ -41,7 +41,7 @@ namespace GarleRo.Views.Home {
             if (quickCode.Text == "")
             {
                 // GetMyMembers is not awaited, so the assignment below runs before the fetch
-                // finishes. A newly built code is shown only on a later appearance.
+                // finishes; GetMyMembers shows the new code once it is built.
                 GetMyMembers();
 
             }
@@ -50,7 +50,17 @@ namespace GarleRo.Views.Home {
 
         async void GetMyMembers()
         {
-            var members = await GetMembersAsync();
+            List<Product> members;
+            try
+            {
+                members = await GetMembersAsync();
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
+                return;
+            }
+            quickCode.Text = App._myCode;
             // A null or empty result leaves MyMembers unchanged.
             if (members != null && members.Count > 0)
             {
@@ -90,7 +100,7 @@ namespace GarleRo.Views.Home {
                 HttpResponseMessage response = await httpClient.GetAsync(uriBuilder.ToString());
 
 
-                if (response!=null)
+                if (response.IsSuccessStatusCode)
                 {
                     string responseStream = response.Content.ReadAsStringAsync().Result;
                     if (responseStream != null)

@@ -21,12 +21,19 @@ namespace GarleRo.Views.Home
         }
          
         /// <summary>
-        /// async void means an exception from the request or JSON parsing is not observed by any
-        /// caller.
+        /// async void: no caller observes it, so an exception from the request or JSON parsing is
+        /// shown here.
         /// </summary>
         private async void getMyProducts()
         {
-            await DoProductAsync("members");
+            try
+            {
+                await DoProductAsync("members");
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
+            }
         }
 
         void ListView_ItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
@@ -109,16 +116,14 @@ namespace GarleRo.Views.Home
         {
             var ListOfProducts = new ProductFF[8];
 
-            // The array allocated above is replaced here; on a non-success status this holds eight
-            // null entries, not an empty array.
+            // The array allocated above is replaced here; on a non-success status this is empty.
             ListOfProducts = await GetProductAsync(App.BaseUri + "Splash/GetTableJSON?table=" + table);
 
             // The list is rebuilt from scratch on every call, dropping any earlier contents.
             App._myProducts = new System.Collections.Generic.List<ProductFF>();
 
             int index = 0;
-            // Each entry is copied by index into a fresh ProductFF, so a null element from a
-            // failed request throws here.
+            // Each entry is copied by index into a fresh ProductFF.
             foreach (var item in ListOfProducts)
             {
                 App._myProducts.Add(new ProductFF()
@@ -141,9 +146,8 @@ namespace GarleRo.Views.Home
 
         private static async System.Threading.Tasks.Task<ProductFF[]> GetProductAsync(string path)
         {
-            // Only replaced when the status is a success; otherwise callers get eight null
-            // entries.
-            ProductFF[] products = new ProductFF[8];
+            // Only replaced when the status is a success; otherwise callers get no entries.
+            ProductFF[] products = new ProductFF[0];
             HttpResponseMessage response = await client.GetAsync(path);
             if (response.IsSuccessStatusCode)
             {
@@ -199,7 +203,7 @@ namespace GarleRo.Views.Home
 
         private static async System.Threading.Tasks.Task<GPSModel[]> GetGPSAsync(string path)
         {
-            GPSModel[] products = new GPSModel[8];
+            GPSModel[] products = new GPSModel[0];
             HttpResponseMessage response = await client.GetAsync(path);
             if (response.IsSuccessStatusCode)
             {

@@ -65,7 +65,16 @@ namespace GarleRo.Views.Home
 
         private async void GetMyMembers()
         {
-            List<Product> myMember = new List<Product>(await GetMembersAsync());
+            List<Product> myMember;
+            try
+            {
+                myMember = new List<Product>(await GetMembersAsync());
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
+                return;
+            }
             if (myMember != null && myMember.Count > 0)
             {
                 MyMembers = new ObservableCollection<Product>(myMember);
@@ -97,7 +106,7 @@ namespace GarleRo.Views.Home
                 var builder = new UriBuilder(App.BaseUri + "api/Member?user=" + App.CurrentUserId.ToString());
 
                 var response = await httpClient.GetAsync(builder.ToString());
-                if (response != null)
+                if (response.IsSuccessStatusCode)
                 {
                     string json = response.Content.ReadAsStringAsync().Result;
                     if (json != null)
@@ -145,9 +154,9 @@ namespace GarleRo.Views.Home
 
         public void scanView_OnScanResult(Result result)
         {
-            ImageCollection.Clear();
             Device.BeginInvokeOnMainThread(async () =>
             {
+                ImageCollection.Clear();
                 _simpleAudioPlayer.Play();
                 string splitVisitCode = result.Text;
                 string[] splitQRCode = splitVisitCode.Split(',');
@@ -155,7 +164,7 @@ namespace GarleRo.Views.Home
                 {
                     ImageCollection.Add(new RotatorModel(App.BaseUri + "UserImages/" + code));
                 }
-                memberPhotos.ItemsSource = ImageCollection;
+                memberPhotos.ItemsSource = ImageCollection.ToList();
             });
         }
 
