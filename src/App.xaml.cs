@@ -48,7 +48,7 @@ namespace GarleRo
                 MapperConfig.Config();
                 // Runs without being awaited, so the login page set at the end of the constructor
                 // shows first and is replaced once the files are read.
-                getParksData();
+                loadSignedInUser();
             }
             else
             {
@@ -68,7 +68,7 @@ namespace GarleRo
                 MapperConfig.Config();
             }
 
-            // Default start page; GetUserInfo or getParksData may swap it for the home page.
+            // Default start page; GetUserInfo or loadSignedInUser may swap it for the home page.
             MainPage = new NavigationPage(new SimpleLoginPage());
         }
 
@@ -155,7 +155,7 @@ namespace GarleRo
         /// A user id above zero in splash_id.txt counts as signed in; empty, non-numeric, zero or
         /// negative content falls back to login.
         /// </summary>
-        private async void getParksData()
+        private async void loadSignedInUser()
         {
             string locationOfFilesplash = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_id.txt");
             if (await IsFileExistAsync(locationOfFilesplash))

@@ -18,10 +18,10 @@ namespace GarleRo
         public CreateAccount()
         {
             InitializeComponent();
-            getParksData();
+            loadAccountDetails();
         }
 
-        private async void getParksData()
+        private async void loadAccountDetails()
         {
 
             try

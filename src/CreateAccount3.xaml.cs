@@ -26,14 +26,14 @@ namespace GarleRo
         public CreateAccount3()
         {
             InitializeComponent();
-            getParksData();
+            loadSavedDetails();
         }
 
         /// <summary>
         /// Started from the constructor without being awaited, so the fields may still be null if
         /// Back is tapped before the reads finish.
         /// </summary>
-        async void getParksData()
+        async void loadSavedDetails()
         {
             string filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_email.txt");
             // The existence check goes through PCLStorage's LocalStorage folder while the read

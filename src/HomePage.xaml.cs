@@ -30,7 +30,7 @@ namespace GarleRo
             InitializeComponent();
             // Both loaders are async void and are not awaited: the constructor returns before
             // captions or products arrive, so each loader shows its own failure.
-            getParksData();
+            getMenuCaptions();
             getMyProducts();
         }
 
@@ -46,7 +46,7 @@ namespace GarleRo
             }
         }
 
-        private async void getParksData()
+        private async void getMenuCaptions()
         {
             try
             {

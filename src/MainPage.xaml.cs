@@ -25,10 +25,10 @@ namespace GarleRo
             InitializeComponent();
 
 			this.BindingContext = new SocialLoginPageViewModel (oAuth2Service);
-			getParksData();
+			loadSavedLogin();
 		}
 
-		private async void getParksData()
+		private async void loadSavedLogin()
 		{
 			string filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_email.txt");
 

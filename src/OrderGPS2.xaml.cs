@@ -21,14 +21,14 @@ namespace GarleRo
         public OrderGPS2()
         {
             InitializeComponent();
-            getParksData();
+            loadSavedDetails();
         }
 
         /// <summary>
         /// Each saved-details file is optional. If a file is missing, its entry keeps its
         /// placeholder. City, state and zip are never pre-filled here.
         /// </summary>
-        async void getParksData()
+        async void loadSavedDetails()
         {
             string filename = System.IO.Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "splash_email.txt");
             // Checking for the file first lets a missing file skip the read instead of throwing

@@ -26,7 +26,7 @@ namespace GarleRo
 
         }
 
-        private async void getParksData() {
+        private async void loadSavedDetails() {
             String filename = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "splash_fullname.txt");
             if (await OrderGPS3.IsFileExistAsync(filename)) {
                 fullname.Text = System.IO.File.ReadAllText(filename);
