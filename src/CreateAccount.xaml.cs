@@ -67,7 +67,7 @@ namespace GarleRo
         }
 
         /// <summary>
-        /// This function checks that a file exsits in teh local folder
+        /// This function checks that a file exists in the local folder
         /// </summary>
         public static async Task<bool> IsFileExistAsync(string fileName, IFolder rootFolder = null)
         {

@@ -30,7 +30,7 @@ namespace GarleRo
 
         void EditImageTapped()
         {
-            UpdateSelectionTempate();
+            UpdateSelectionTemplate();
         }
         void CancelImageTapped()
         {
@@ -44,11 +44,11 @@ namespace GarleRo
             listView.SelectedItems.Clear();
             // With the selection now empty and the edit icon hidden, this call takes the else
             // branch and leaves multi-select mode.
-            UpdateSelectionTempate();
+            UpdateSelectionTemplate();
         }
 
         
-        void UpdateSelectionTempate()
+        void UpdateSelectionTemplate()
         {
             // Enters multi-select when something is already selected or the edit icon is showing,
             // and otherwise leaves it. Callers depend on this toggle: edit and hold switch into
@@ -78,10 +78,10 @@ namespace GarleRo
         private void ListView_ItemHolding(object sender, Syncfusion.ListView.XForms.ItemHoldingEventArgs e)
         {
             // Only switch modes on a hold when not already in multi-select, because
-            // UpdateSelectionTempate would clear the current picks.
+            // UpdateSelectionTemplate would clear the current picks.
             if (listView.SelectionMode != SelectionMode.Multiple)
             {
-                UpdateSelectionTempate();
+                UpdateSelectionTemplate();
             }
         }
         void ListView_OnSelectionChanged(object sender, Syncfusion.ListView.XForms.ItemSelectionChangedEventArgs e)

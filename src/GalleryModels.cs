@@ -38,7 +38,7 @@ namespace GarleRo
 
         public string SongThumbnail { get; set; }
         public string SongTitle { get; set; }
-        public string SongAuther { get; set; }
+        public string SongAuthor { get; set; }
         public string SongSize { get; set; }
 
         public bool IsSelected

@@ -14,7 +14,7 @@ namespace GarleRo
     }
 
     /// <summary>Selection marks show only while the list selects several items.</summary>
-    public class SelectionModeToVisbileConverter : IValueConverter
+    public class SelectionModeToVisibleConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => value is Syncfusion.ListView.XForms.SelectionMode mode && mode == Syncfusion.ListView.XForms.SelectionMode.Multiple;
 

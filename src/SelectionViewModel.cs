@@ -15,7 +15,7 @@ namespace GarleRo
         public SelectionViewModel()
         {
             MusicInfo = new ObservableCollection<MusicInfo>(new[] { "Swimming", "Diving", "Water Aerobics", "Swim Team", "Live Music", "Family Events", "Food and Drinks" }
-                .Select(name => new MusicInfo { SongTitle = name, SongAuther = "Splash", SongThumbnail = "splash-profile.png" }));
+                .Select(name => new MusicInfo { SongTitle = name, SongAuthor = "Splash", SongThumbnail = "splash-profile.png" }));
             SelectedItems.CollectionChanged += (sender, e) =>
             {
                 foreach (var item in e.OldItems?.OfType<ListViewGalleryInfo>() ?? Enumerable.Empty<ListViewGalleryInfo>())
