@@ -106,18 +106,18 @@ namespace GarleRo
                 await DisplayAlert("GarleRo", "Please retype the same password.", "OK");
                 return;
             }
-            string add = "";
+            string addressText = "";
             if (address.Text!= null)
             {
-                add = address.Text.ToString();
+                addressText = address.Text.ToString();
             }
-            string ph = "";
+            string phoneText = "";
             if (phone.Text != null)
             {
-                ph = phone.Text.ToString();
+                phoneText = phone.Text.ToString();
             }
             
-            await Navigation.PushAsync(new CreateAccount2(email.Text.ToLower(), fullname.Text.ToString(), password1.Text.ToString(), add, ph));
+            await Navigation.PushAsync(new CreateAccount2(email.Text.ToLower(), fullname.Text.ToString(), password1.Text.ToString(), addressText, phoneText));
         }
 
         private async void Home_Clicked(object sender, EventArgs e)

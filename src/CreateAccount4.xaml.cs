@@ -38,11 +38,11 @@ namespace GarleRo
         /// <summary>
         /// Wired to SelectedIndexChanged in the XAML; removing it breaks XAML compilation.
         /// </summary>
-        void picker1Changed (System.Object sender, System.EventArgs e)
+        void pickerLanguageChanged (System.Object sender, System.EventArgs e)
         {
         }
 
-        void picker2Changed (System.Object sender, System.EventArgs e)
+        void pickerRegionChanged (System.Object sender, System.EventArgs e)
         {
         }
 

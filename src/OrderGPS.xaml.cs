@@ -29,9 +29,9 @@ namespace GarleRo
                 {
                     // Columns are the app's main-page width divided by the item size, truncated.
                     // Example: a 360-wide page with 150 items gives 2.4, so 2 columns.
-                    double columnWidth = Application.Current.MainPage.Width / listView.ItemSize;
+                    double columnCount = Application.Current.MainPage.Width / listView.ItemSize;
                     var gridLayout = listView.LayoutManager as Syncfusion.ListView.XForms.GridLayout;
-                    gridLayout.SpanCount = (int)columnWidth;
+                    gridLayout.SpanCount = (int)columnCount;
                     // The layout manager is assigned back after SpanCount changes.
                     listView.LayoutManager = gridLayout;
                 }

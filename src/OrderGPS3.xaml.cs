@@ -68,13 +68,13 @@ namespace GarleRo
         {
             // Every field of the auth data is null, so HomePage opens with no network branding;
             // submit and the home icons reach the same page.
-            NetworkAuthData NA = new NetworkAuthData() { Id = null, Logo = null, Picture = null, Name = null, Foreground=null, Background=null};
-            await Navigation.PushAsync(new HomePage(NA));
+            NetworkAuthData networkAuth = new NetworkAuthData() { Id = null, Logo = null, Picture = null, Name = null, Foreground=null, Background=null};
+            await Navigation.PushAsync(new HomePage(networkAuth));
         }
         private async void Home_Clicked(object sender, EventArgs e)
         {
-            NetworkAuthData NA = new NetworkAuthData() { Id = null, Logo = null, Picture = null, Name = null, Foreground=null, Background=null };
-            await Navigation.PushAsync(new HomePage(NA));
+            NetworkAuthData networkAuth = new NetworkAuthData() { Id = null, Logo = null, Picture = null, Name = null, Foreground=null, Background=null };
+            await Navigation.PushAsync(new HomePage(networkAuth));
         }
 
         private async void Pref_Clicked(object sender, EventArgs e)

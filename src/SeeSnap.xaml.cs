@@ -134,7 +134,7 @@ namespace GarleRo
         async void Home_Clicked(object sender, EventArgs e)
         {
             // HomePage is opened with a NetworkAuthData whose fields are all null.
-            NetworkAuthData test = new NetworkAuthData()
+            NetworkAuthData networkAuth = new NetworkAuthData()
             {
                 Logo = null,
                 Picture = null,
@@ -143,7 +143,7 @@ namespace GarleRo
                 Name = null,
                 Id = null
             };
-            await Navigation.PushAsync(new HomePage(test));
+            await Navigation.PushAsync(new HomePage(networkAuth));
         }
 
         async void Pref_Clicked(object sender, EventArgs e)
