@@ -18,7 +18,7 @@ namespace GarleRo
             string fieldVal = String.Empty;
 
 
-            var uri = string.Format(App.BaseUri + "SQL/GetTableJSON?table=" + table);
+            var uri = App.BaseUri + "SQL/GetTableJSON?table=" + table;
             HttpResponseMessage response = await client.GetAsync(uri);
             if (response.IsSuccessStatusCode)
             {

@@ -161,12 +161,9 @@ namespace GarleRo
             if (await IsFileExistAsync(locationOfFilesplash))
             {
                 string content = File.ReadAllText(locationOfFilesplash);
-                int a = 0;
-                // TryParse rejects text like "abc" or an overflowing number before Convert.ToInt32
-                // is reached, so the second parse cannot throw.
-                if (int.TryParse(content, out a) && Convert.ToInt32(content) > 0)
+                if (int.TryParse(content, out int userId) && userId > 0)
                 {
-                    CurrentUserId = Convert.ToInt32(content);
+                    CurrentUserId = userId;
                     locationOfFilesplash = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_email.txt");
                     // The email and name files are read without an existence check, so a missing
                     // file throws inside this async void method.

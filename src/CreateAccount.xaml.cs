@@ -109,15 +109,15 @@ namespace GarleRo
             string addressText = "";
             if (address.Text!= null)
             {
-                addressText = address.Text.ToString();
+                addressText = address.Text;
             }
             string phoneText = "";
             if (phone.Text != null)
             {
-                phoneText = phone.Text.ToString();
+                phoneText = phone.Text;
             }
             
-            await Navigation.PushAsync(new CreateAccount2(email.Text.ToLower(), fullname.Text.ToString(), password1.Text.ToString(), addressText, phoneText));
+            await Navigation.PushAsync(new CreateAccount2(email.Text.ToLower(), fullname.Text, password1.Text, addressText, phoneText));
         }
 
         private async void Home_Clicked(object sender, EventArgs e)
@@ -146,9 +146,7 @@ namespace GarleRo
         {
 
             
-            UserFF user = new UserFF();
-
-            user = await GetUserAsync(string.Format(App.BaseUri + "api/SQL/GetUser?id=" + id.ToString()));
+            UserFF user = await GetUserAsync(App.BaseUri + "api/SQL/GetUser?id=" + id);
 
             email.Text = user.Email;
             fullname.Text = user.FullName;

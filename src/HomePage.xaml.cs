@@ -150,11 +150,10 @@ namespace GarleRo
 
         private async Task DoDataAsync(string table)
         {
-            HomePageMenu homepage = new HomePageMenu();
-            String myPath = String.Format(App.BaseUri + "SQL/GetTableJSON?" +
-                                          "table=" + table);
+            String myPath = App.BaseUri + "SQL/GetTableJSON?" +
+                            "table=" + table;
 
-            homepage = await GetDataAsync(myPath);
+            HomePageMenu homepage = await GetDataAsync(myPath);
 
             // Runs after the await on the caller's context, so the labels are set on the thread
             // that built the page.
@@ -186,31 +185,25 @@ namespace GarleRo
 
         private async Task DoProductAsync(string table)
         {
-            // This eight-slot array is replaced by the fetched result, so the product count always
-            // comes from the service, not from eight.
-            var myProducts = new ProductFF[8];
-            String myPath = String.Format(App.BaseUri + "SQL/GetTableJSON?" +
-                                          "table=" + table);
+            String myPath = App.BaseUri + "SQL/GetTableJSON?" +
+                            "table=" + table;
 
-            myProducts = await GetProductAsync(myPath);
+            var myProducts = await GetProductAsync(myPath);
 
             // App._myProducts is replaced with a new list on every load rather than appended to.
             // An empty or failed response leaves it empty.
             App._myProducts = new List<ProductFF>();
-            int tempCounter = 0;
-            foreach (var _item in myProducts)
+            foreach (var product in myProducts)
             {
-                // Copies each fetched product into a new ProductFF, indexed by tempCounter, which
-                // stays equal to the foreach position.
+                // Copies each fetched product into a new ProductFF.
                 App._myProducts.Add(new ProductFF
                 {
-                    Id = myProducts[tempCounter].Id,
-                    Brand = myProducts[tempCounter].Brand,
-                    Image = myProducts[tempCounter].Image,
-                    GPS = myProducts[tempCounter].GPS,
-                    Description = myProducts[tempCounter].Description
+                    Id = product.Id,
+                    Brand = product.Brand,
+                    Image = product.Image,
+                    GPS = product.GPS,
+                    Description = product.Description
                 });
-                tempCounter++;
             }
         }
 
@@ -227,7 +220,7 @@ namespace GarleRo
 
                 JObject json = JObject.Parse(result);
                 // Throws if "Records" is absent, because Count() is called on a null token.
-                int arrayCount = Convert.ToInt32(json.SelectToken("Records").Count());
+                int arrayCount = json.SelectToken("Records").Count();
                 products = new ProductFF[arrayCount];
                 int count = 0;
                 foreach (var obj in json.SelectToken("Records"))

@@ -33,7 +33,7 @@ namespace GarleRo
 			string filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_email.txt");
 
 			//checking if the new file exists
-			if (await MainPage.IsFileExistAsync(filename)==true)
+			if (await MainPage.IsFileExistAsync(filename))
 			{
 				//reading the txt file
 				if (File.ReadAllText(filename) != "")
@@ -50,12 +50,12 @@ namespace GarleRo
 			{
 				email.Text = null;
 				password.Text = null;
-			};
+			}
 
 			filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "splash_password.txt");
 
 			//checking if the new file exists
-			if (await MainPage.IsFileExistAsync(filename) == true)
+			if (await MainPage.IsFileExistAsync(filename))
 			{
 				//reading the txt file
 				password.Text = File.ReadAllText(filename);
@@ -97,8 +97,6 @@ namespace GarleRo
 
 		private async Task DoLoginAsync(string email, string password)
 		{
-			UserFF ff_user = new UserFF();
-
 			NetworkAuthData networkAuthData = new NetworkAuthData
 			{
 				Logo = null,
@@ -109,7 +107,7 @@ namespace GarleRo
 				Id = null
 			};
 
-			ff_user = await GetUserAsync(App.BaseUri + "api/SQL/Login", new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = email, ["password"] = password }));
+			UserFF ff_user = await GetUserAsync(App.BaseUri + "api/SQL/Login", new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = email, ["password"] = password }));
 
 			if (ff_user.Id != -1)
 			{

@@ -119,12 +119,12 @@ namespace GarleRo
             await Navigation.PushAsync(new OrderGPS3
                             (
                             email.Text.ToLower(),
-                      fullname.Text.ToString(),
-                      address1.Text.ToString(),
-                      city.Text.ToString(),
-                      state.Text.ToString(),
-                      zip.Text.ToString(),
-                      phone.Text.ToString()
+                      fullname.Text,
+                      address1.Text,
+                      city.Text,
+                      state.Text,
+                      zip.Text,
+                      phone.Text
                             ));
         }
 

@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using Plugin.SimpleAudioPlayer;
-using GarleRo;
 
 namespace GarleRo
 {
@@ -63,14 +62,12 @@ namespace GarleRo
         {
             // Every field is set to null; HomePage receives an empty auth object.
             NetworkAuthData auth = new NetworkAuthData();
-            {
-                auth.Logo = null;
-                auth.Picture = null;
-                auth.Foreground = null;
-                auth.Background = null;
-                auth.Name = null;
-                auth.Id = null;
-            };
+            auth.Logo = null;
+            auth.Picture = null;
+            auth.Foreground = null;
+            auth.Background = null;
+            auth.Name = null;
+            auth.Id = null;
 
             await Navigation.PushAsync(new HomePage(auth));
 
