@@ -116,7 +116,7 @@ namespace GarleRo.Views.Catalog
 			ListViewList.Behaviors.Add(tapBehavior);
 
 			var itemTemplate = new DataTemplate();
-			var itemTemplateLoader = new hp
+			var itemTemplateLoader = new ProductCardTemplate
 			{
 				parentValues = new object[] { itemTemplate, ListViewList, contentGrid, rootGrid, this },
 				root = this
@@ -139,7 +139,7 @@ namespace GarleRo.Views.Catalog
 		}
 
 		/// <summary>A product's card: its picture, name and price.</summary>
-		private sealed class hp
+		private sealed class ProductCardTemplate
 		{
 			internal object[] parentValues;
 			internal CatalogListPage root;

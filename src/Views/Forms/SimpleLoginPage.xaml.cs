@@ -23,10 +23,10 @@ namespace GarleRo.Views.Forms
             base.BindingContext = new LoginPageViewModel(service);
 
 
-            getParksData();
+            loadRememberedPassword();
         }
 
-        async void getParksData()
+        async void loadRememberedPassword()
         {
             var localStorageFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 

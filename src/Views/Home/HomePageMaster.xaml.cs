@@ -102,10 +102,10 @@ namespace GarleRo.Views.Home {
 
                 if (response.IsSuccessStatusCode)
                 {
-                    string responseStream = response.Content.ReadAsStringAsync().Result;
-                    if (responseStream != null)
+                    string responseBody = response.Content.ReadAsStringAsync().Result;
+                    if (responseBody != null)
                     {
-                        var result = JsonConvert.DeserializeObject<List<ProductEntity>>(responseStream);
+                        var result = JsonConvert.DeserializeObject<List<ProductEntity>>(responseBody);
 
                         if (result != null)
                         {
