@@ -38,7 +38,7 @@ namespace GarleRo.Views.Detail
             InitializeComponent();
             ControlTemplate = new ControlTemplate(LoadDataTemplate);
             Console.WriteLine("Selected Product Name: " + selectedProduct.Name.ToString());
-            Console.WriteLine("Selected Product ID: " + selectedProduct.ID.ToString());
+            Console.WriteLine("Selected Product ID: " + selectedProduct.ID);
             memberID = selectedProduct.ID;
             // App.MockDataService picks which TypeLocator supplies all three services, so the page
             // can run against mock data without a network.
@@ -73,7 +73,7 @@ namespace GarleRo.Views.Detail
                 return;
             // App._myImage holds the local path; UpdatePhotoClicked reads it later and sends only
             // its file name.
-            App._myImage = file.Path.ToString();
+            App._myImage = file.Path;
 
             var rotatorListClosetCatalog = new List<RotatorModel>
             {
@@ -94,7 +94,7 @@ namespace GarleRo.Views.Detail
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
                 // The multipart part is named "file"; the upload endpoint receives it under that
                 // name.
-                request.AddFile("file", file.Path.ToString());
+                request.AddFile("file", file.Path);
                 IRestResponse response = await client.ExecuteAsync(request);
                 if (!response.IsSuccessful)
                     throw new HttpRequestException(response.ErrorMessage ?? response.StatusDescription);
@@ -120,7 +120,7 @@ namespace GarleRo.Views.Detail
 
             if (file == null)
                 return;
-            App._myImage = file.Path.ToString();
+            App._myImage = file.Path;
 
             var rotatorListClosetCatalog = new List<RotatorModel>
             {
@@ -135,7 +135,7 @@ namespace GarleRo.Views.Detail
                 client.Timeout = -1;
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
-                request.AddFile("file", file.Path.ToString());
+                request.AddFile("file", file.Path);
                 IRestResponse response = await client.ExecuteAsync(request);
                 if (!response.IsSuccessful)
                     throw new HttpRequestException(response.ErrorMessage ?? response.StatusDescription);
@@ -211,16 +211,13 @@ namespace GarleRo.Views.Detail
             var httpContent = new StringContent(json, Encoding.UTF8, "application/json");
 
             // Do the actual request and await the response
-            using (var httpClient2 = new HttpClient())
+            var httpResponse = await httpClient.PostAsync("Splash/UpdatePhoto", httpContent);
+            httpResponse.EnsureSuccessStatusCode();
+            // If the response contains content we want to read it!
+            if (httpResponse.Content != null)
             {
-                var httpResponse = await httpClient.PostAsync("Splash/UpdatePhoto", httpContent);
-                httpResponse.EnsureSuccessStatusCode();
-                // If the response contains content we want to read it!
-                if (httpResponse.Content != null)
-                {
-                    var responseContent = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                }
             }
         }
 

@@ -48,7 +48,7 @@ namespace GarleRo.Views.Forms
             // The plugin returns null when the user cancels, so nothing is shown or uploaded.
             if (photo == null) return;
             // The path is kept in a static on App, so it outlives this page.
-            App._myImage = photo.Path.ToString();
+            App._myImage = photo.Path;
             // The image control loads the photo from its file each time, so the MediaFile can be
             // disposed below.
             PhotoImage.Source = ImageSource.FromFile(photo.Path);
@@ -61,7 +61,7 @@ namespace GarleRo.Views.Forms
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
                 // The upload reads the file from its path on disk as a multipart part named
                 // "file", so the file must still exist there when Execute runs.
-                request.AddFile("file", photo.Path.ToString());
+                request.AddFile("file", photo.Path);
                 IRestResponse response = await client.ExecuteAsync(request);
                 if (!response.IsSuccessful)
                     throw new HttpRequestException(response.ErrorMessage ?? response.StatusDescription);
@@ -82,14 +82,14 @@ namespace GarleRo.Views.Forms
             // A cancelled pick also yields null.
             if (photo == null) return;
             PhotoImage.Source = ImageSource.FromFile(photo.Path);
-            App._myImage = photo.Path.ToString();
+            App._myImage = photo.Path;
             try
             {
                 RestClient client = new RestClient(App.BaseUri + "api/Upload/user/PostUserImage");
                 client.Timeout = -1;
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Cookie", "ARRAffinity=<affinity-cookie>; ARRAffinitySameSite=<affinity-cookie>");
-                request.AddFile("file", photo.Path.ToString());
+                request.AddFile("file", photo.Path);
 
                 IRestResponse response = await client.ExecuteAsync(request);
                 if (!response.IsSuccessful)

@@ -96,7 +96,7 @@ namespace GarleRo.Views.Home {
             try
             {
                 UriBuilder uriBuilder = new UriBuilder(
-     App.BaseUri + "api/Member?user=" + App.CurrentUserId.ToString());
+     App.BaseUri + "api/Member?user=" + App.CurrentUserId);
                 HttpResponseMessage response = await httpClient.GetAsync(uriBuilder.ToString());
 
 
@@ -110,10 +110,10 @@ namespace GarleRo.Views.Home {
                         if (result != null)
                         {
                             Products = Mapper.Map<List<ProductEntity>, List<Product>>(result);
-                            Console.WriteLine("Member count is: "+ Products.Count.ToString());
+                            Console.WriteLine("Member count is: "+ Products.Count);
                             if (Products.Count > 0 && Products[0].PreviewImages[0].Image != null)
                             {
-                                Console.WriteLine(Products[0].PreviewImages[0].Image.ToString());
+                                Console.WriteLine(Products[0].PreviewImages[0].Image);
                             }
                             for (int i = 0; i < Products.Count; i++)
                             {
@@ -121,7 +121,7 @@ namespace GarleRo.Views.Home {
                                 // [0] throws.
                                 if (Products[i].PreviewImages[0].Image!=null)
                                 {
-                                    string data = Products[i].PreviewImages[0].Image.ToString();
+                                    string data = Products[i].PreviewImages[0].Image;
                                     // Only the text after the first 44 characters goes into the
                                     // code. An image string shorter than 44 characters throws
                                     // ArgumentOutOfRangeException, which reaches the outer catch

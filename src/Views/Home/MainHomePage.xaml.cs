@@ -114,28 +114,23 @@ namespace GarleRo.Views.Home
 
         private async System.Threading.Tasks.Task DoProductAsync(string table)
         {
-            var ListOfProducts = new ProductFF[8];
-
-            // The array allocated above is replaced here; on a non-success status this is empty.
-            ListOfProducts = await GetProductAsync(App.BaseUri + "Splash/GetTableJSON?table=" + table);
+            // On a non-success status this is empty.
+            var ListOfProducts = await GetProductAsync(App.BaseUri + "Splash/GetTableJSON?table=" + table);
 
             // The list is rebuilt from scratch on every call, dropping any earlier contents.
             App._myProducts = new System.Collections.Generic.List<ProductFF>();
 
-            int index = 0;
-            // Each entry is copied by index into a fresh ProductFF.
+            // Each entry is copied into a fresh ProductFF.
             foreach (var item in ListOfProducts)
             {
                 App._myProducts.Add(new ProductFF()
                 {
-                    Id = ListOfProducts[index].Id,
-                    Brand = ListOfProducts[index].Brand,
-                    Image = ListOfProducts[index].Image,
-                    GPS = ListOfProducts[index].GPS,
-                    Description = ListOfProducts[index].Description
+                    Id = item.Id,
+                    Brand = item.Brand,
+                    Image = item.Image,
+                    GPS = item.GPS,
+                    Description = item.Description
                 });
-
-                index++;
             }
         }
 
@@ -178,26 +173,21 @@ namespace GarleRo.Views.Home
         /// </summary>
         private async System.Threading.Tasks.Task DoGPSAsync(string table)
         {
-            var ListOfProducts = new GPSModel[8];
-
-            ListOfProducts = await GetGPSAsync(App.BaseUri + "SQL/GetTableJSON?table=" + table);
+            var ListOfProducts = await GetGPSAsync(App.BaseUri + "SQL/GetTableJSON?table=" + table);
 
             App._myGPSProducts = new System.Collections.Generic.List<GPSModel>();
 
-            int index = 0;
             foreach (var item in ListOfProducts)
             {
                 App._myGPSProducts.Add(new GPSModel()
                 {
-                    Id = ListOfProducts[index].Id,
-                    UserId = ListOfProducts[index].UserId,
-                    ProductId = ListOfProducts[index].ProductId,
-                    Location = ListOfProducts[index].Location,
-                    IconId = ListOfProducts[index].IconId,
-                    Battery = ListOfProducts[index].Battery
+                    Id = item.Id,
+                    UserId = item.UserId,
+                    ProductId = item.ProductId,
+                    Location = item.Location,
+                    IconId = item.IconId,
+                    Battery = item.Battery
                 });
-
-                index++;
             }
         }
 

@@ -103,7 +103,7 @@ namespace GarleRo.Views.Home
             qrCode.Clear();
             try
             {
-                var builder = new UriBuilder(App.BaseUri + "api/Member?user=" + App.CurrentUserId.ToString());
+                var builder = new UriBuilder(App.BaseUri + "api/Member?user=" + App.CurrentUserId);
 
                 var response = await httpClient.GetAsync(builder.ToString());
                 if (response.IsSuccessStatusCode)
@@ -120,7 +120,7 @@ namespace GarleRo.Views.Home
                             {
                                 if (Products[i].PreviewImages[0].Image != null)
                                 {
-                                    string profilePic = Products[i].PreviewImages[0].Image.ToString();
+                                    string profilePic = Products[i].PreviewImages[0].Image;
                                     string pic = profilePic.Substring(44, profilePic.Length - 44);
                                     qrCode.Add(pic);
                                 }
