@@ -28,10 +28,10 @@ namespace GarleRo.ViewModels.Forms
     public LoginPageViewModel(IUserDataService userDataService)
     {
       this.userDataService = userDataService;
-      this.LoginCommand = new DelegateCommand(new Action<object>(this.LoginClicked));
-      this.SignUpCommand = new DelegateCommand(new Action<object>(this.SignUpClicked));
-      this.ForgotPasswordCommand = new DelegateCommand(new Action<object>(this.ForgotPasswordClicked));
-      this.SocialMediaLoginCommand = new DelegateCommand(new Action<object>(this.SocialLoggedIn));
+      this.LoginCommand = new DelegateCommand(this.LoginClicked);
+      this.SignUpCommand = new DelegateCommand(this.SignUpClicked);
+      this.ForgotPasswordCommand = new DelegateCommand(this.ForgotPasswordClicked);
+      this.SocialMediaLoginCommand = new DelegateCommand(this.SocialLoggedIn);
     }
 
     public string Password
@@ -90,9 +90,9 @@ namespace GarleRo.ViewModels.Forms
       }
     }
 
-    private async void SignUpClicked(object obj) => await Application.Current.MainPage.Navigation.PushAsync((Page) new WebPage("https://member-signup.example/s/membership"));
+    private async void SignUpClicked(object obj) => await Application.Current.MainPage.Navigation.PushAsync(new WebPage("https://member-signup.example/s/membership"));
 
-    private async void ForgotPasswordClicked(object obj) => await Application.Current.MainPage.Navigation.PushAsync((Page) new SimpleForgotPasswordPage());
+    private async void ForgotPasswordClicked(object obj) => await Application.Current.MainPage.Navigation.PushAsync(new SimpleForgotPasswordPage());
 
     private void SocialLoggedIn(object obj)
     {
@@ -104,19 +104,19 @@ namespace GarleRo.ViewModels.Forms
       if (user.Id != -1)
       {
         NetworkAuthData networkAuthData = new NetworkAuthData();
-        networkAuthData.Logo = (string) null;
-        networkAuthData.Picture = (object) null;
-        networkAuthData.Foreground = (object) null;
-        networkAuthData.Background = (string) null;
-        networkAuthData.Name = (string) null;
-        networkAuthData.Id = (string) null;
+        networkAuthData.Logo = null;
+        networkAuthData.Picture = null;
+        networkAuthData.Foreground = null;
+        networkAuthData.Background = null;
+        networkAuthData.Name = null;
+        networkAuthData.Id = null;
         App._userID = user.Id;
         App.CurrentUserId = user.Id;
         App.UserEmailId = user.Email;
         App.UserName = user.FullName;
         if (this.remember)
           this.createParksData(email, password, user.Id.ToString(), user.FullName);
-        Application.Current.MainPage = (Page) new NavigationPage((Page) new Views.Home.MainHomePage());
+        Application.Current.MainPage = new NavigationPage(new Views.Home.MainHomePage());
       }
       else
         await Application.Current.MainPage.DisplayAlert("Alert", "Email address and/or password combination is incorrect.", "OK");
@@ -127,7 +127,7 @@ namespace GarleRo.ViewModels.Forms
       List<Product> membersAsync = await this.GetMembersAsync();
       if (membersAsync == null || membersAsync.Count <= 0)
         return;
-      this.MyMembers = new ObservableCollection<Product>((IEnumerable<Product>) membersAsync);
+      this.MyMembers = new ObservableCollection<Product>(membersAsync);
     }
 
     public ObservableCollection<Product> MyMembers
@@ -175,7 +175,7 @@ namespace GarleRo.ViewModels.Forms
                   this.qrCode.Add("zenrevan-profile.png");
               }
             }
-            App._myCode = string.Join<string>(",", (IEnumerable<string>) this.qrCode);
+            App._myCode = string.Join(",", this.qrCode);
           }
         }
       }
@@ -251,17 +251,17 @@ namespace GarleRo.ViewModels.Forms
         try
         {
           JObject x = JObject.Parse(await response.Content.ReadAsStringAsync());
-          user.Id = Convert.ToInt32((object) x["Records"][0]["id"]);
-          user.FullName = Convert.ToString((object) x["Records"][0]["full_name"]);
-          user.Email = Convert.ToString((object) x["Records"][0]["email"]);
-          user.Phone = Convert.ToString((object) x["Records"][0]["phone"]);
-          user.Address1 = Convert.ToString((object) x["Records"][0]["address_1"]);
-          user.Address2 = Convert.ToString((object) x["Records"][0]["address_2"]);
-          user.City = Convert.ToString((object) x["Records"][0]["city"]);
-          user.State = Convert.ToString((object) x["Records"][0]["state"]);
-          user.Zipcode = Convert.ToString((object) x["Records"][0]["zipcode"]);
-          user.Username = Convert.ToString((object) x["Records"][0]["username"]);
-          user.Password = Convert.ToString((object) x["Records"][0]["password"]);
+          user.Id = Convert.ToInt32(x["Records"][0]["id"]);
+          user.FullName = Convert.ToString(x["Records"][0]["full_name"]);
+          user.Email = Convert.ToString(x["Records"][0]["email"]);
+          user.Phone = Convert.ToString(x["Records"][0]["phone"]);
+          user.Address1 = Convert.ToString(x["Records"][0]["address_1"]);
+          user.Address2 = Convert.ToString(x["Records"][0]["address_2"]);
+          user.City = Convert.ToString(x["Records"][0]["city"]);
+          user.State = Convert.ToString(x["Records"][0]["state"]);
+          user.Zipcode = Convert.ToString(x["Records"][0]["zipcode"]);
+          user.Username = Convert.ToString(x["Records"][0]["username"]);
+          user.Password = Convert.ToString(x["Records"][0]["password"]);
         }
         catch (Exception)
         {
