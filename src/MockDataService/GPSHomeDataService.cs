@@ -106,11 +106,11 @@ namespace GarleRo.MockDataService
         }
         public async Task<List<Banner>> GetBannersAsync()
         {
-            List<Banner> browseCategories = new List<Banner>();
+            List<Banner> banners = new List<Banner>();
             try
             {
                 // Always yields exactly one banner, even when the file has no banner image.
-                browseCategories.Add(new Banner
+                banners.Add(new Banner
                 {
                     BannerImage = this.DataService?.BannerImage
                 });
@@ -119,17 +119,17 @@ namespace GarleRo.MockDataService
             {
                 throw ex;
             }
-            return await Task.FromResult(browseCategories);
+            return await Task.FromResult(banners);
         }
         private static T PopulateData<T>(string fileName)
         {
             // For "gps.json" this looks up "GarleRo.MockData.gps.json" in the assembly that
             // defines App.
-            var assembly = $"GarleRo.MockData.{fileName}";
+            var resourceName = $"GarleRo.MockData.{fileName}";
             T data;
             using (
                 Stream stream =
-                    typeof(App).GetTypeInfo().Assembly.GetManifestResourceStream(assembly))
+                    typeof(App).GetTypeInfo().Assembly.GetManifestResourceStream(resourceName))
             {
                 data = (T)(new DataContractJsonSerializer(typeof(T))).ReadObject(stream);
             }

@@ -109,11 +109,11 @@ namespace GarleRo.MockDataService
         }
         public async Task<List<Banner>> GetBannersAsync()
         {
-            List<Banner> browseCategories = new List<Banner>();
+            List<Banner> banners = new List<Banner>();
             try
             {
                 // One banner is added even if BannerImage is null.
-                browseCategories.Add(new Banner
+                banners.Add(new Banner
                 {
                     BannerImage = this.DataService?.BannerImage
                 });
@@ -122,15 +122,15 @@ namespace GarleRo.MockDataService
             {
                 throw ex;
             }
-            return await Task.FromResult(browseCategories);
+            return await Task.FromResult(banners);
         }
         private static T PopulateData<T>(string fileName)
         {
-            var assembly = $"GarleRo.MockData.{fileName}";
+            var resourceName = $"GarleRo.MockData.{fileName}";
             T data;
             using (
                 Stream stream =
-                    typeof(App).GetTypeInfo().Assembly.GetManifestResourceStream(assembly))
+                    typeof(App).GetTypeInfo().Assembly.GetManifestResourceStream(resourceName))
             {
                 // The file must hold a JSON object matching this type's data contract. The stream
                 // is disposed after reading.
