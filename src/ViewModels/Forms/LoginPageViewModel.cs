@@ -115,7 +115,7 @@ namespace GarleRo.ViewModels.Forms
         App.UserEmailId = user.Email;
         App.UserName = user.FullName;
         if (this.remember)
-          this.createParksData(email, password, user.Id.ToString(), user.FullName);
+          this.saveRememberedLogin(email, password, user.Id.ToString(), user.FullName);
         Application.Current.MainPage = new NavigationPage(new Views.Home.MainHomePage());
       }
       else
@@ -124,10 +124,10 @@ namespace GarleRo.ViewModels.Forms
 
     private async void GetMyMembers()
     {
-      List<Product> membersAsync = await this.GetMembersAsync();
-      if (membersAsync == null || membersAsync.Count <= 0)
+      List<Product> members = await this.GetMembersAsync();
+      if (members == null || members.Count <= 0)
         return;
-      this.MyMembers = new ObservableCollection<Product>(membersAsync);
+      this.MyMembers = new ObservableCollection<Product>(members);
     }
 
     public ObservableCollection<Product> MyMembers
@@ -152,10 +152,10 @@ namespace GarleRo.ViewModels.Forms
         HttpResponseMessage memberResult = await this.httpClient.GetAsync(uriBuilder.ToString());
         if (memberResult != null)
         {
-          string Content = memberResult.Content.ReadAsStringAsync().Result;
-          if (Content != null)
+          string responseBody = memberResult.Content.ReadAsStringAsync().Result;
+          if (responseBody != null)
           {
-            List<ProductEntity> productEntityList = JsonConvert.DeserializeObject<List<ProductEntity>>(Content);
+            List<ProductEntity> productEntityList = JsonConvert.DeserializeObject<List<ProductEntity>>(responseBody);
             if (productEntityList != null)
             {
               Products = AutoMapper.Mapper.Map<List<ProductEntity>, List<Product>>(productEntityList);
@@ -166,9 +166,8 @@ namespace GarleRo.ViewModels.Forms
               {
                 if (Products[index].PreviewImages[0].Image != null)
                 {
-                  string str = Products[index].PreviewImages[0].Image.ToString();
-                  int num = str.Length - 44;
-                  string code = str.Substring(44, num);
+                  string image = Products[index].PreviewImages[0].Image;
+                  string code = image.Substring(44, image.Length - 44);
                   this.qrCode.Add(code);
                 }
                 else
@@ -190,7 +189,7 @@ namespace GarleRo.ViewModels.Forms
       return Products;
     }
 
-    private async void createParksData(
+    private async void saveRememberedLogin(
       string email,
       string password,
       string id,
@@ -250,18 +249,18 @@ namespace GarleRo.ViewModels.Forms
       {
         try
         {
-          JObject x = JObject.Parse(await response.Content.ReadAsStringAsync());
-          user.Id = Convert.ToInt32(x["Records"][0]["id"]);
-          user.FullName = Convert.ToString(x["Records"][0]["full_name"]);
-          user.Email = Convert.ToString(x["Records"][0]["email"]);
-          user.Phone = Convert.ToString(x["Records"][0]["phone"]);
-          user.Address1 = Convert.ToString(x["Records"][0]["address_1"]);
-          user.Address2 = Convert.ToString(x["Records"][0]["address_2"]);
-          user.City = Convert.ToString(x["Records"][0]["city"]);
-          user.State = Convert.ToString(x["Records"][0]["state"]);
-          user.Zipcode = Convert.ToString(x["Records"][0]["zipcode"]);
-          user.Username = Convert.ToString(x["Records"][0]["username"]);
-          user.Password = Convert.ToString(x["Records"][0]["password"]);
+          JObject json = JObject.Parse(await response.Content.ReadAsStringAsync());
+          user.Id = Convert.ToInt32(json["Records"][0]["id"]);
+          user.FullName = Convert.ToString(json["Records"][0]["full_name"]);
+          user.Email = Convert.ToString(json["Records"][0]["email"]);
+          user.Phone = Convert.ToString(json["Records"][0]["phone"]);
+          user.Address1 = Convert.ToString(json["Records"][0]["address_1"]);
+          user.Address2 = Convert.ToString(json["Records"][0]["address_2"]);
+          user.City = Convert.ToString(json["Records"][0]["city"]);
+          user.State = Convert.ToString(json["Records"][0]["state"]);
+          user.Zipcode = Convert.ToString(json["Records"][0]["zipcode"]);
+          user.Username = Convert.ToString(json["Records"][0]["username"]);
+          user.Password = Convert.ToString(json["Records"][0]["password"]);
         }
         catch (Exception)
         {

@@ -33,7 +33,7 @@ namespace GarleRo.ViewModels.Forms
         {
             this.userDataService = userDataService;
             LoginCommand = new DelegateCommand(LoginClicked);
-            SignUpCommand = new DelegateCommand(SignUpClicked);
+            UpdatePasswordCommand = new DelegateCommand(UpdatePasswordClicked);
             LogoutCommand = new DelegateCommand(LogoutClicked);
             CancelCommand = new DelegateCommand(CancelClicked);
 
@@ -121,7 +121,7 @@ namespace GarleRo.ViewModels.Forms
             interestCollection.Add(new Interest() { ID = 20, Name = "Technology" });
             interestCollection.Add(new Interest() { ID = 21, Name = "Travel" });
 
-            getParksData();
+            loadSavedPassword();
         }
         #endregion
 
@@ -205,7 +205,7 @@ namespace GarleRo.ViewModels.Forms
 
         #region Command Members
         public DelegateCommand LoginCommand { get; set; }
-        public DelegateCommand SignUpCommand { get; set; }
+        public DelegateCommand UpdatePasswordCommand { get; set; }
         public DelegateCommand CancelCommand { get; set; }
 
         public DelegateCommand LogoutCommand { get; set; }
@@ -219,11 +219,11 @@ namespace GarleRo.ViewModels.Forms
         {
             App.CurrentUserId = 0;
             App.UserEmailId = "";
-            createParksData("", "", "0", "");
+            saveRememberedLogin("", "", "0", "");
             await Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(new SimpleLoginPage());
         }
 
-        async void createParksData(string email, string password, string id, string fullname)
+        async void saveRememberedLogin(string email, string password, string id, string fullname)
         {
             //email
             string filename = System.IO.Path.Combine(
@@ -266,7 +266,7 @@ namespace GarleRo.ViewModels.Forms
             await Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(new Views.Home.MainHomePage());
         }
 
-        async void SignUpClicked(object obj)
+        async void UpdatePasswordClicked(object obj)
         {            
             try
             {
@@ -330,7 +330,7 @@ namespace GarleRo.ViewModels.Forms
 
         #region Methods
 
-        async void getParksData()
+        async void loadSavedPassword()
         {
             Name = App.UserName;
             string filename = System.IO.Path.Combine(
@@ -347,9 +347,9 @@ namespace GarleRo.ViewModels.Forms
         {
             // get hold of the file system  
             IFolder folder = rootFolder ?? FileSystem.Current.LocalStorage;
-            ExistenceCheckResult folderexist = await folder.CheckExistsAsync(fileName);
+            ExistenceCheckResult result = await folder.CheckExistsAsync(fileName);
 
-            if (folderexist == ExistenceCheckResult.FileExists)
+            if (result == ExistenceCheckResult.FileExists)
             {
                 return true;
             }

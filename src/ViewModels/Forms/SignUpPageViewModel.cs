@@ -200,7 +200,7 @@ namespace GarleRo.ViewModels.Forms
         {
             try
             {
-                // A cancelled CancellationTokenSource cannot be reset. After CancelMediaAssests, a
+                // A cancelled CancellationTokenSource cannot be reset. After CancelMediaAssets, a
                 // new source is made so this load does not start with an already-cancelled token.
                 if (source.IsCancellationRequested)
                 {
@@ -215,10 +215,10 @@ namespace GarleRo.ViewModels.Forms
                 // The list is rebuilt on every load. The non-selectable placeholder goes in before
                 // retrieval starts, so it stays at index 0 ahead of any item appended afterwards.
                 MediaAssets.Clear();
-                MediaAssest m = new MediaAssest();
-                m.PreviewPath = "group.png";
-                m.IsSelectable = false;
-                MediaAssets.Add(m);
+                MediaAssest placeholder = new MediaAssest();
+                placeholder.PreviewPath = "group.png";
+                placeholder.IsSelectable = false;
+                MediaAssets.Add(placeholder);
                 await mediaService.RetrieveMediaAssetsAsync(token);
 
 
@@ -232,7 +232,7 @@ namespace GarleRo.ViewModels.Forms
         /// Cancels whatever load is using the current source. The next LoadMediaAssets call swaps
         /// in a fresh source.
         /// </summary>
-        public void CancelMediaAssests()
+        public void CancelMediaAssets()
         {
             source.Cancel();
         }

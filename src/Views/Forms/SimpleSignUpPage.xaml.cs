@@ -25,7 +25,7 @@ namespace GarleRo.Views.Forms
 
 		protected override void OnDisappearing()
 		{
-			((SignUpPageViewModel)BindingContext).CancelMediaAssests();
+			((SignUpPageViewModel)BindingContext).CancelMediaAssets();
 			base.OnDisappearing();
 		}
 
