@@ -10,12 +10,4 @@ namespace GarleRo.ShoppingCart.Models
         public string EmailId { get; set; }
         public string UserName { get; set; }
     }
-
-    /// <summary>A user as the sign-up form knows them.</summary>
-    public class User
-    {
-        public string Name { get; set; }
-        public string EmailId { get; set; }
-        public string Password { get; set; }
-    }
 }

@@ -265,14 +265,11 @@ namespace GarleRo.ViewModels.Forms
             // product is turned into JSON.
             var stringContent = new StringContent(await Task.Run(() => JsonConvert.SerializeObject(product)), Encoding.UTF8, "application/json");
 
-            using (var client = new HttpClient())
+            HttpResponseMessage response = await httpClient.PostAsync("Splash/AddMember", stringContent);
+            response.EnsureSuccessStatusCode();
+            if (response.Content != null)
             {
-                HttpResponseMessage response = await httpClient.PostAsync("Splash/AddMember", stringContent);
-                response.EnsureSuccessStatusCode();
-                if (response.Content != null)
-                {
-                    await response.Content.ReadAsStringAsync();
-                }
+                await response.Content.ReadAsStringAsync();
             }
         }
     }

@@ -210,19 +210,13 @@ namespace GarleRo.ViewModels.Forms
 
     public static async Task<bool> IsFileExistAsync(string fileName, IFolder rootFolder = null)
     {
-      IFolder iFolder = rootFolder;
-      if (iFolder == null)
-        iFolder = FileSystem.Current.LocalStorage;
-      rootFolder = iFolder;
+      rootFolder = rootFolder ?? FileSystem.Current.LocalStorage;
       return await rootFolder.CheckExistsAsync(fileName) == ExistenceCheckResult.FileExists;
     }
 
     public static async Task<bool> IsFolderExistAsync(string folderName, IFolder rootFolder = null)
     {
-      IFolder iFolder = rootFolder;
-      if (iFolder == null)
-        iFolder = FileSystem.Current.LocalStorage;
-      rootFolder = iFolder;
+      rootFolder = rootFolder ?? FileSystem.Current.LocalStorage;
       return await rootFolder.CheckExistsAsync(folderName) == ExistenceCheckResult.FolderExists;
     }
 

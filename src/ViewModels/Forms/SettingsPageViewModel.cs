@@ -310,17 +310,14 @@ namespace GarleRo.ViewModels.Forms
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(App.BaseUri);
 
-            using HttpClient httpClient = new HttpClient();
+            var response = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "Splash/UpdatePassword")
             {
-                var response = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "Splash/UpdatePassword")
-                {
-                    Content = new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = id, ["pwd"] = pwd })
-                });
-                response.EnsureSuccessStatusCode();
-                if (response.Content != null)
-                {
-                    var responseString = await response.Content.ReadAsStringAsync();
-                }
+                Content = new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = id, ["pwd"] = pwd })
+            });
+            response.EnsureSuccessStatusCode();
+            if (response.Content != null)
+            {
+                var responseString = await response.Content.ReadAsStringAsync();
             }
         }
 

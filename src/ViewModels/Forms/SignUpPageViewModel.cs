@@ -383,12 +383,6 @@ namespace GarleRo.ViewModels.Forms
                 // rejected above.
                 if (string.Equals(Password, ConfirmPassword))
                 {
-                        User user = new User();
-
-                        user.Name = Name;
-                        user.EmailId = Email;
-                        user.Password = Password;
-
 						await AddUserAsync(Email, Name, Password, "123 Main Street", "555-1212");
 
 						// Reached only if AddUserAsync finished without throwing. It replaces
@@ -430,13 +424,10 @@ namespace GarleRo.ViewModels.Forms
 			// Serialization runs on a thread-pool thread instead of the calling thread.
 			StringContent json = new StringContent(await Task.Run(() => JsonConvert.SerializeObject(user)), Encoding.UTF8, "application/json");
 
-			using (var httpClient = new HttpClient())
-			{
-				var response = await client.PostAsync("Splash/AddUser", json);
-				response.EnsureSuccessStatusCode();
-				if (response.Content != null)
-					await response.Content.ReadAsStringAsync();
-			}
+			var response = await client.PostAsync("Splash/AddUser", json);
+			response.EnsureSuccessStatusCode();
+			if (response.Content != null)
+				await response.Content.ReadAsStringAsync();
 
 		}
 
