@@ -148,7 +148,7 @@ namespace GarleRo.ViewModels.Forms
       this.qrCode.Clear();
       try
       {
-        UriBuilder uriBuilder = new UriBuilder(App.BaseUri + "api/Member?user=" + App.CurrentUserId.ToString());
+        UriBuilder uriBuilder = new UriBuilder(App.BaseUri + "api/Member?user=" + App.CurrentUserId);
         HttpResponseMessage memberResult = await this.httpClient.GetAsync(uriBuilder.ToString());
         if (memberResult != null)
         {
@@ -159,9 +159,9 @@ namespace GarleRo.ViewModels.Forms
             if (productEntityList != null)
             {
               Products = AutoMapper.Mapper.Map<List<ProductEntity>, List<Product>>(productEntityList);
-              Console.WriteLine("Member count is: " + Products.Count.ToString());
+              Console.WriteLine("Member count is: " + Products.Count);
               if (Products.Count > 0 && Products[0].PreviewImages[0].Image != null)
-                Console.WriteLine(Products[0].PreviewImages[0].Image.ToString());
+                Console.WriteLine(Products[0].PreviewImages[0].Image);
               for (int index = 0; index < Products.Count; ++index)
               {
                 if (Products[index].PreviewImages[0].Image != null)
