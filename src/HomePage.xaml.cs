@@ -69,8 +69,8 @@ namespace GarleRo
             
             // A null rootFolder falls back to PCLStorage local storage. The path passed in is
             // already absolute under LocalApplicationData.
-            ExistenceCheckResult IsCheck = await (rootFolder ?? FileSystem.Current.LocalStorage).CheckExistsAsync(fileName);
-            if(IsCheck == ExistenceCheckResult.FileExists)
+            ExistenceCheckResult result = await (rootFolder ?? FileSystem.Current.LocalStorage).CheckExistsAsync(fileName);
+            if(result == ExistenceCheckResult.FileExists)
             {
                 return true;
             }
